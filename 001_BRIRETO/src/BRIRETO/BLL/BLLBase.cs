@@ -1,0 +1,16 @@
+using BRIRETO.Common.Objects;
+using BRIRETO.Common.Utils;
+
+namespace BRIRETO.BLL {
+  public class BLLBase {
+    private AppGlobals appGlobals;
+
+    protected AppGlobals AppGlobals {
+      get { return this.appGlobals; }
+      set { this.appGlobals = value; }
+    }
+
+    public BLLBase() {
+    }
+  }
+}
