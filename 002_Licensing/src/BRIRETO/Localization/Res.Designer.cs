@@ -183,6 +183,24 @@ namespace BRIRETO.Localization
 		}
 		
 		/// <summary>
+		///   Looks up a localized string similar to 1.1.6.
+		/// </summary>
+		public static string appVersion {
+			get {
+				return ResourceManager.GetString("appVersion", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to 116.
+		/// </summary>
+		public static string appVersionBuild {
+			get {
+				return ResourceManager.GetString("appVersionBuild", resourceCulture);
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized string similar to April.
 		/// </summary>
 		public static string april {
@@ -273,6 +291,15 @@ namespace BRIRETO.Localization
 		}
 		
 		/// <summary>
+		///   Looks up a localized string similar to Cancel.
+		/// </summary>
+		public static string cancel {
+			get {
+				return ResourceManager.GetString("cancel", resourceCulture);
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized string similar to Category:.
 		/// </summary>
 		public static string category {
@@ -309,6 +336,24 @@ namespace BRIRETO.Localization
 		}
 		
 		/// <summary>
+		///   Looks up a localized string similar to Change or remove password.
+		/// </summary>
+		public static string changeOrRemovePassword {
+			get {
+				return ResourceManager.GetString("changeOrRemovePassword", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Change or remove password.
+		/// </summary>
+		public static string changeOrRemovePasswordW {
+			get {
+				return ResourceManager.GetString("changeOrRemovePasswordW", resourceCulture);
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized string similar to Close.
 		/// </summary>
 		public static string close {
@@ -323,6 +368,15 @@ namespace BRIRETO.Localization
 		public static string comments {
 			get {
 				return ResourceManager.GetString("comments", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Confirm new password:.
+		/// </summary>
+		public static string confirmNewPassword {
+			get {
+				return ResourceManager.GetString("confirmNewPassword", resourceCulture);
 			}
 		}
 		
@@ -498,6 +552,15 @@ namespace BRIRETO.Localization
 		}
 		
 		/// <summary>
+		///   Looks up a localized string similar to Current password:.
+		/// </summary>
+		public static string currentPassword {
+			get {
+				return ResourceManager.GetString("currentPassword", resourceCulture);
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized string similar to Current password cannot be empty!.
 		/// </summary>
 		public static string currentPasswordCannotBeEmpty {
@@ -548,6 +611,15 @@ namespace BRIRETO.Localization
 		public static string dateFormat {
 			get {
 				return ResourceManager.GetString("dateFormat", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to yyyy-MM-dd HH-mm-ss.
+		/// </summary>
+		public static string dateLongFormat {
+			get {
+				return ResourceManager.GetString("dateLongFormat", resourceCulture);
 			}
 		}
 		
@@ -615,6 +687,15 @@ namespace BRIRETO.Localization
 		}
 		
 		/// <summary>
+		///   Looks up a localized string similar to {0}.
+		/// </summary>
+		public static string displayBalance {
+			get {
+				return ResourceManager.GetString("displayBalance", resourceCulture);
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized string similar to Do you want to save changes to file &quot;{0}&quot;?.
 		/// </summary>
 		public static string doYouWantToSave {
@@ -666,11 +747,146 @@ namespace BRIRETO.Localization
 		}
 
 		/// <summary>
+		///   Looks up a localized string similar to Please select the account to transfer to!.
+		/// </summary>
+		public static string ErrCantSaveInAccountNull {
+			get {
+				return ResourceManager.GetString("ErrCantSaveInAccountNull", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Please select the account to transfer from!.
+		/// </summary>
+		public static string ErrCantSaveOutAccountNull {
+			get {
+				return ResourceManager.GetString("ErrCantSaveOutAccountNull", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Category already exists!.
+		/// </summary>
+		public static string errCategoryAlreadyExists {
+			get {
+				return ResourceManager.GetString("errCategoryAlreadyExists", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Category cannot be empty!.
+		/// </summary>
+		public static string errEnterCategoryName {
+			get {
+				return ResourceManager.GetString("errEnterCategoryName", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Current password cannot be empty!.
+		/// </summary>
+		public static string errEnterCurrentPassword {
+			get {
+				return ResourceManager.GetString("errEnterCurrentPassword", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Password cannot be empty!.
+		/// </summary>
+		public static string errEnterPassword {
+			get {
+				return ResourceManager.GetString("errEnterPassword", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Repeat password cannot be empty!.
+		/// </summary>
+		public static string errEnterRepeatPassword {
+			get {
+				return ResourceManager.GetString("errEnterRepeatPassword", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Current password is wrong!.
+		/// </summary>
+		public static string errInvalidCurrentPassword {
+			get {
+				return ResourceManager.GetString("errInvalidCurrentPassword", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Password is wrong!.
+		/// </summary>
+		public static string errInvalidPassword {
+			get {
+				return ResourceManager.GetString("errInvalidPassword", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Passwords do not match!.
+		/// </summary>
+		public static string errRepeatedPasswordDoesNotMatch {
+			get {
+				return ResourceManager.GetString("errRepeatedPasswordDoesNotMatch", resourceCulture);
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized string similar to This evaluation is not registered. Evaluation version of Budget Planner can be used only to evaluate software! Please buy license or request for the free evaluation at {0} - requested %days extended(s) will be sent per <span style=&apos;color: red;&apos;>e-mail</span>, shortly afterwards. In case of an <span style=&apos;color: red;&apos;>expired</span> evaluation, please <span style=&apos;color: red;&apos;>delete</span> this and prepare for extension.
 		/// </summary>
 		public static string evaluationExtended {
 			get {
 				return ResourceManager.GetString("evaluationExtended", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to At least one account needs to be selected!.
+		/// </summary>
+		public static string exception_at_least_one_account {
+			get {
+				return ResourceManager.GetString("exception_at_least_one_account", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to At least one category needs to be selected!.
+		/// </summary>
+		public static string exception_at_least_one_category {
+			get {
+				return ResourceManager.GetString("exception_at_least_one_category", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to h:mm AM/PM.
+		/// </summary>
+		public static string exception_invalidTimeEntered_button {
+			get {
+				return ResourceManager.GetString("exception_invalidTimeEntered_button", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Invalid time! Please enter the time as {0}..
+		/// </summary>
+		public static string exception_invalidTimeEntered_message {
+			get {
+				return ResourceManager.GetString("exception_invalidTimeEntered_message", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Source and destination account cannot be the same!.
+		/// </summary>
+		public static string exception_sourceAndDestAreTheSameAccount {
+			get {
+				return ResourceManager.GetString("exception_sourceAndDestAreTheSameAccount", resourceCulture);
 			}
 		}
 		
@@ -860,6 +1076,15 @@ namespace BRIRETO.Localization
 		public static string halfYearBalance {
 			get {
 				return ResourceManager.GetString("halfYearBalance", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Mozilla 4.0 (compatible; MSIE 6.0; UpdateCheck).
+		/// </summary>
+		public static string httpUserAgent {
+			get {
+				return ResourceManager.GetString("httpUserAgent", resourceCulture);
 			}
 		}
 		
@@ -1125,11 +1350,38 @@ namespace BRIRETO.Localization
 		}
 		
 		/// <summary>
+		///   Looks up a localized string similar to &amp;{0} {1}.
+		/// </summary>
+		public static string mruFormat {
+			get {
+				return ResourceManager.GetString("mruFormat", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to To remove the password, leave both new password fields empty..
+		/// </summary>
+		public static string mwvPwdChangeRemoveHint {
+			get {
+				return ResourceManager.GetString("mwvPwdChangeRemoveHint", resourceCulture);
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized string similar to dd MMMM yyyy {0} dd.MM.yyyy.
 		/// </summary>
 		public static string navigationDatePattern {
 			get {
 				return ResourceManager.GetString("navigationDatePattern", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to New password:.
+		/// </summary>
+		public static string newPassword {
+			get {
+				return ResourceManager.GetString("newPassword", resourceCulture);
 			}
 		}
 		
@@ -1287,6 +1539,15 @@ namespace BRIRETO.Localization
 		}
 		
 		/// <summary>
+		///   Looks up a localized string similar to OK.
+		/// </summary>
+		public static string ok {
+			get {
+				return ResourceManager.GetString("ok", resourceCulture);
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized string similar to Opening file into the memory. Please wait..
 		/// </summary>
 		public static string openingFilePleaseWait {
@@ -1395,6 +1656,24 @@ namespace BRIRETO.Localization
 		}
 		
 		/// <summary>
+		///   Looks up a localized string similar to install.
+		/// </summary>
+		public static string ping_install {
+			get {
+				return ResourceManager.GetString("ping_install", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to update.
+		/// </summary>
+		public static string ping_update {
+			get {
+				return ResourceManager.GetString("ping_update", resourceCulture);
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized string similar to Using the &apos;{0}&apos; software please wait.
 		/// </summary>
 		public static string pleaseWait {
@@ -1436,6 +1715,15 @@ namespace BRIRETO.Localization
 		public static string previous_week {
 			get {
 				return ResourceManager.GetString("previous_week", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to {0} {1}.
+		/// </summary>
+		public static string printReportFormat {
+			get {
+				return ResourceManager.GetString("printReportFormat", resourceCulture);
 			}
 		}
 		
@@ -1544,6 +1832,33 @@ namespace BRIRETO.Localization
 		public static string saveAsTitle {
 			get {
 				return ResourceManager.GetString("saveAsTitle", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Do you want to save changes?.
+		/// </summary>
+		public static string saveChangesPrompt {
+			get {
+				return ResourceManager.GetString("saveChangesPrompt", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to {0}|*.{1}|{2}|*.*.
+		/// </summary>
+		public static string saveFileFilter {
+			get {
+				return ResourceManager.GetString("saveFileFilter", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to Bitmap (*.bmp)|*.bmp|PNG (*.png)|*.png|JPEG (*.jpg)|*.jpg|GIF (*.gif)|*.gif|{0}|*.*.
+		/// </summary>
+		public static string saveImage {
+			get {
+				return ResourceManager.GetString("saveImage", resourceCulture);
 			}
 		}
 		
@@ -1921,6 +2236,15 @@ namespace BRIRETO.Localization
 		public static string version {
 			get {
 				return ResourceManager.GetString("version", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to http://www.vendor.example/updates/version.txt.
+		/// </summary>
+		public static string version_URL {
+			get {
+				return ResourceManager.GetString("version_URL", resourceCulture);
 			}
 		}
 		

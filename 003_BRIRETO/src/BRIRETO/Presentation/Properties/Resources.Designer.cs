@@ -24,7 +24,7 @@ namespace BRIRETO.Presentation.Properties
 			{
 				if ((object.ReferenceEquals(resourceMan, null)))
 				{
-					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("GF.Presentation.Properties.Resources", typeof(Resources).Assembly);
+					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BRIRETO.Presentation.Properties.Resources", typeof(Resources).Assembly);
 					resourceMan = temp;
 				}
 				return resourceMan;
