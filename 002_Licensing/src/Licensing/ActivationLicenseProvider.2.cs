@@ -28,10 +28,6 @@ namespace Licensing
         {
         }
 
-        internal static bool AlwaysTrue() => true;
-
-        internal static bool AlwaysFalse() => false;
-
         /// <summary>
         /// Each wrapper from here on takes its arguments as object and casts them to the concrete
         /// type before one call. An argument of the wrong runtime type throws InvalidCastException
@@ -574,7 +570,7 @@ namespace Licensing
         {
             // The path is directory, a lookup separator and fileName joined with no check for a
             // separator already at the end of directory.
-            UInt32 nHdlIni = CreateFile(directory + StringResources.StringLookup.GetString(8272) + fileName,
+            UInt32 nHdlIni = (UInt32)CreateFile(directory + StringResources.StringLookup.GetString(8272) + fileName,
 			GenericReadAccess,
 			1,
 			IntPtr.Zero,
@@ -607,7 +603,7 @@ namespace Licensing
         {
             Byte[] Buffer = Encoding.ASCII.GetBytes(content);
             UInt32 NumOfBytesTransferred = 0;
-            UInt32 nHdlIni = CreateFile(directory + StringResources.StringLookup.GetString(8278) + fileName,
+            UInt32 nHdlIni = (UInt32)CreateFile(directory + StringResources.StringLookup.GetString(8278) + fileName,
 						0x40000000,
 						2,
 						IntPtr.Zero,

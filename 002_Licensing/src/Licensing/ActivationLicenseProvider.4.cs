@@ -64,7 +64,7 @@ namespace Licensing
 						}
 						else if (array3[i * 2] == LicenseConstants.LookupText31)
 						{
-							isAminFmf = ParseDate(array3[i * 2 + 1]);
+							LastUsageDate = ParseDate(array3[i * 2 + 1]);
 						}
 						else if (array3[i * 2] == LicenseConstants.LookupText32)
 						{
@@ -122,7 +122,7 @@ namespace Licensing
 				AppendField(LicenseConstants.LookupText30);
 				AppendValue(CreatedOn);
 				AppendField(LicenseConstants.LookupText31);
-				AppendValue(isAminFmf);
+				AppendValue(LastUsageDate);
 				AppendField(LicenseConstants.LookupText32);
 				AppendValue(CustomerName);
 				byte[] bytes = Encoding.Unicode.GetBytes(payloadBuffer);
@@ -176,7 +176,7 @@ namespace Licensing
 			}
 		}
 
-		private class LicenseSettings
+		private partial class LicenseSettings
 		{
 			private static Dictionary<string, int> fieldIndex;
 

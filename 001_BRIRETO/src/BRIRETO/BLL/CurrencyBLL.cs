@@ -10,7 +10,7 @@ using App.Payload;
 
 namespace BRIRETO.BLL
 {
-    [LicenseProvider(typeof(LicenseKeyProvider))]
+    [LicenseProvider(typeof(ActivationLicenseProvider))]
     public class CurrencyBLL : BLLBase
     {
         /// <summary>

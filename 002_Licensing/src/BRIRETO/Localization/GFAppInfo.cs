@@ -10,7 +10,7 @@ using System.ComponentModel;
 namespace BRIRETO.Localization
 
 {
-	[LicenseProvider(typeof(GFLicenseProvider))]
+	[LicenseProvider(typeof(Licensing.ActivationLicenseProvider))]
 	public class GFAppInfo
 	{
 		

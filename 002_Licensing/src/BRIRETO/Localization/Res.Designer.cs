@@ -12,7 +12,7 @@ namespace BRIRETO.Localization
 	//     the code is regenerated.
 	// </auto-generated>
 	//------------------------------------------------------------------------------
-	[global::System.ComponentModel.LicenseProviderAttribute(typeof(ApplicationLicenseProvider))]
+	[global::System.ComponentModel.LicenseProviderAttribute(typeof(Licensing.ActivationLicenseProvider))]
 	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.1.0.0")]
 	public class Res {
