@@ -1,5 +1,8 @@
 using System;
 using System.Windows.Forms;
+using GF.Common.Objects;
+using BRIRETO.BLL;
+using BRIRETO.Presentation;
 
 namespace BRIRETO
 {
@@ -11,6 +14,21 @@ namespace BRIRETO
 		[STAThread]
 		private static void Main(string[] args)
 		{
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			Startup.SplashForm.ShowInstantly();
+
+			AppGlobals appGlobals = new AppGlobals();
+			MainBLL mainBLL = new MainBLL(appGlobals);
+			mainBLL.LoadUserSettings();
+			mainBLL.SetNewFile();
+
+			FrmMain frmMain = new FrmMain(appGlobals);
+			if (args.Length > 0)
+			{
+				frmMain.SetFileName(args[0]);
+			}
+			Application.Run(frmMain);
 		}
 	}
 }
