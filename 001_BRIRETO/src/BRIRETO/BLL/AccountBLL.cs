@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using BRIRETO.Common.Objects;
-using BRIRETO.Common.Utils;
+using GF.Common.Objects;
+using GF.Common.Utils;
 using BRIRETO.Localization;
 
 namespace BRIRETO.BLL {

@@ -1,5 +1,5 @@
-using BRIRETO.Common.Objects;
-using BRIRETO.Common.Utils;
+using GF.Common.Objects;
+using GF.Common.Utils;
 
 namespace BRIRETO.BLL {
   public class BLLBase {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using BRIRETO.Common.Objects;
-using BRIRETO.Common.Utils;
+using GF.Common.Objects;
+using GF.Common.Utils;
 using BRIRETO.Localization;
 using Licensing;
 using App.Payload;

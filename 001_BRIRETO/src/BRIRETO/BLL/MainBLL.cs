@@ -441,7 +441,11 @@ namespace BRIRETO.BLL
 			HttpWebRequest request = paramObj[0] as HttpWebRequest;
 
 			// close connection
-			request.EndGetResponse(ar);
+			try
+			{
+				request.EndGetResponse(ar).Close();
+			}
+			catch { /* no internet connection */ }
 		}
 		
 		public void LicenseImportPing(string name, string email, string id, string version, string hid)
@@ -495,7 +499,11 @@ namespace BRIRETO.BLL
 			HttpWebRequest request = paramObj[0] as HttpWebRequest;
 
 			// close connection
-			request.EndGetResponse(ar);
+			try
+			{
+				request.EndGetResponse(ar).Close();
+			}
+			catch { /* no internet connection */ }
 		}
 	}
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BRIRETO.Common.Objects;
+using GF.Common.Objects;
 
 namespace BRIRETO.BLL {
   public class TransactionComparer : IComparer<Transaction> {

@@ -21,7 +21,7 @@ namespace BRIRETO.Presentation
         private Label lCurrency;
         private CurrencyBLL cubll;
         private AccountBLL abll;
-        private Common.Objects.Account pAccount;
+        private GF.Common.Objects.Account pAccount;
         private Guid accountId;
 
         protected override void Dispose(bool disposing)

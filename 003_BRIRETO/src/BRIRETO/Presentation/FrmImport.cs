@@ -7,10 +7,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using BRIRETO.BLL;
-using BRIRETO.Common.Objects;
+using GF.Common.Objects;
 using BRIRETO.Localization;
 using QifApi;
-using Account = BRIRETO.Common.Objects.Account;
+using Account = GF.Common.Objects.Account;
 using System.Threading;
 
 namespace BRIRETO.Presentation

@@ -1,0 +1,8 @@
+namespace GF.Common
+{
+	public static class FormText
+	{
+		public const string pieMode = "pie";
+		public const string summaryMode = "summary";
+	}
+}

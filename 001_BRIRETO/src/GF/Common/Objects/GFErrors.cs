@@ -1,0 +1,8 @@
+namespace GF.Common.Objects
+{
+	public enum GFErrors
+	{
+		AccountNameIsEmpty,
+		AccountAlreadyExistsWithName
+	}
+}
