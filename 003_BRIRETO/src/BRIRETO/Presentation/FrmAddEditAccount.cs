@@ -120,6 +120,21 @@ namespace BRIRETO.Presentation
             this.InitializeComponent();
         }
 
+        public FrmAddEditAccount(AppGlobals appGlobals, GF.Common.Objects.Account account) : this()
+        {
+            base._appGlobals = appGlobals;
+            this.cubll = new CurrencyBLL(appGlobals);
+            this.abll = new AccountBLL(appGlobals);
+            this.pAccount = account;
+            this.tbAccountName.MaxLength = this.abll.GetAccountNameMaximumLength();
+            this.PopulateCurrencies(account?.CurrencyCode);
+            this.Text = (account == null) ? Res.addAccount : Res.editAccount;
+            if (account != null)
+            {
+                this.FillAccountOnScreen();
+            }
+        }
+
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);

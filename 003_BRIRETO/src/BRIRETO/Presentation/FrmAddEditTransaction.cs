@@ -57,6 +57,43 @@ namespace BRIRETO.Presentation
       InitializeComponent();
     }
 
+    public FrmAddEditTransaction(AppGlobals appGlobals, Account account, Transaction transaction) : this()
+    {
+      _appGlobals = appGlobals;
+      _categoryBLL = new BRIRETO.BLL.CategoryBLL(appGlobals);
+      _accountBLL = new BRIRETO.BLL.AccountBLL(appGlobals);
+      _transactionBLL = new BRIRETO.BLL.TransactionBLL(appGlobals);
+      _account = account;
+      _transaction = transaction;
+      txtNotes.MaxLength = _transactionBLL.GetCommentsMaximumLength();
+      LoadAccounts();
+      LoadCategories();
+      lblCurrency.Text = account.Currency.Symbol;
+
+      // TransactionBLL reads the time as "h:mm tt" in the invariant culture
+      DateTime when = (transaction == null) ? appGlobals.UserSettings.LastDateUsed : transaction.TransactionTimeStamp;
+      dtpDate.Value = when;
+      mtbTime.Text = when.ToString("h:mm tt", GFAppInfo.GFCulture);
+      if (transaction == null)
+      {
+        Text = Res.newTransaction;
+        rbDebit.Checked = true;
+        lblAccountName.Visible = false;
+      }
+      else
+      {
+        // an edit keeps the account
+        Text = Res.editTransaction;
+        rbCredit.Checked = transaction.TransactionType == TransactionType.Credit;
+        rbDebit.Checked = !rbCredit.Checked;
+        txtValue.Text = transaction.Value.ToString(System.Globalization.CultureInfo.CurrentCulture);
+        txtNotes.Text = transaction.Comments;
+        cmbAccount.Visible = false;
+        lblAccountName.Text = account.Name;
+      }
+      rbTransactionType_Click(this, EventArgs.Empty);
+    }
+
     protected override void OnShown(EventArgs e)
     {
       base.OnShown(e); 

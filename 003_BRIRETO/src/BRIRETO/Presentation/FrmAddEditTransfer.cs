@@ -36,6 +36,51 @@ namespace BRIRETO.Presentation
             _globalizationGF.CreateCultureInfo();
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Constructor: a new transfer from the account, or an edit of the transfer either side is given of.
+        /// </summary>
+        public FrmAddEditTransfer(AppGlobals appGlobals, Account account, Transaction transfer) : this()
+        {
+            _appGlobals = appGlobals;
+            _accountBLL = new AccountBLL(appGlobals);
+            _categoryBLL = new CategoryBLL(appGlobals);
+            _transactionBLL = new TransactionBLL(appGlobals);
+            if (transfer != null)
+            {
+                _transferOutTran = transfer.TransactionType == TransactionType.transferOut ? transfer : transfer.RelatedTransferTransaction;
+                _transferInTran = _transferOutTran.RelatedTransferTransaction;
+            }
+
+            Text = (transfer == null) ? Res.newTransfer : Res.editTransfer;
+            _inAccountLabel.Text = Res.transferOutType;
+            _outAccountLabel.Text = Res.transferInType;
+            _categoryLabel.Text = Res.category;
+            _dateLabel.Text = Res.date;
+            _refLabel.Text = Res.time;
+            _valueLabel.Text = Res.value;
+            _rValueLabel.Text = Res.value;
+            _noteLabel.Text = Res.comments;
+            _noteTextBox.MaxLength = _transactionBLL.GetCommentsMaximumLength();
+
+            LoadInAccounts(account);
+            LoadCategories();
+            DateTime when = (transfer == null) ? appGlobals.UserSettings.LastDateUsed : _transferOutTran.TransactionTimeStamp;
+            _dateTimePicker.Value = when;
+            // TransactionBLL reads the time as "h:mm tt" in the invariant culture
+            _refTextBox.Text = when.ToString("h:mm tt", GFAppInfo.GFCulture);
+            if (transfer != null)
+            {
+                // an edit keeps both accounts
+                _outAccountComboBox.SelectedItem = _transferInTran.Account;
+                _inAccountComboBox.Enabled = false;
+                _outAccountComboBox.Enabled = false;
+                _valueTextBox.Text = _transferOutTran.Value.ToString(System.Globalization.CultureInfo.CurrentCulture);
+                _rValueTextBox.Text = _transferInTran.Value.ToString(System.Globalization.CultureInfo.CurrentCulture);
+                _noteTextBox.Text = _transferOutTran.Comments;
+                BlockRValueTextbox(_transferOutTran.Account, _transferInTran.Account, true);
+            }
+        }
         #endregion
 
         #region Abstract implementations

@@ -47,6 +47,34 @@ namespace BRIRETO.Presentation
         #region Init
 
         /// <summary>
+        /// Constructor. The globals must hold a file with at least one account.
+        /// </summary>
+        /// <param name="appGlobals">Application globals.</param>
+        public FrmMain(AppGlobals appGlobals)
+        {
+            InitializeComponent();
+
+            _appGlobals = appGlobals;
+            mainBLL = new BRIRETO.BLL.MainBLL(_appGlobals);
+            accountBLL = new BRIRETO.BLL.AccountBLL(_appGlobals);
+            categoryBLL = new BRIRETO.BLL.CategoryBLL(_appGlobals);
+            transactionBLL = new BRIRETO.BLL.TransactionBLL(_appGlobals);
+
+            //Initialize in the mode OnShown selects; subscribe afterwards, when the tabs hold accounts
+            navigationMode = NavigationPanel.NavigationMode.Monthly;
+            navigationPanel.Initialize(_appGlobals, accountBLL.GetAccounts()[0], navigationMode);
+
+            _appGlobals.DataFile.IsDirtyChanged += new EventHandler(OnIsDirtyChanged);
+            _appGlobals.FileNameChanged += new EventHandler<GenericEventArgs<string>>(OnFileNameChanged);
+            _appGlobals.History.HistoryChanged += new EventHandler(OnUndoRedoTextsChanged);
+            navigationPanel.NavigationChanged += new EventHandler(OnNavigationPanelDateChanged);
+
+            OnFileNameChanged(this, new GenericEventArgs<string>(_appGlobals.FileName));
+            refreshUndoRedo();
+            RefreshMRU();
+        }
+
+        /// <summary>
         /// Set file name for open with.
         /// </summary>
         /// <param name="fileName">Name.</param>

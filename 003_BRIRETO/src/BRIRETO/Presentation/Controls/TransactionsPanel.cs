@@ -353,7 +353,7 @@ namespace BRIRETO.Presentation.Controls
         {
             Transaction transaction = (Transaction)modelObject;
             
-            string category = transaction.Category;
+            string category = transaction.Category.Name;
             return category;
         }
 
