@@ -214,13 +214,13 @@ namespace BRIRETO.Presentation
             catch (GFException gfe)
             {
                 DisplayError(gfe);
-                if(gfe.ErrorKey.Equals("PasswordNotCorrectException"))
+                if(gfe.ErrorKey.Equals(Res.errInvalidCurrentPassword))
                 {
                     txtCurrentPassword.Focus();
                 }
-                else if(gfe.ErrorKey.Equals("PasswordNotConfirmedException"))
+                else if(gfe.ErrorKey.Equals(Res.errRepeatedPasswordDoesNotMatch))
                 {
-                    txtCurrentPassword.Focus();
+                    txtConfirm.Focus();
                 }
                 else
                 {

@@ -33,6 +33,7 @@ namespace BRIRETO.Presentation
             this.ShowInTaskbar = false;
             this._appGlobals = appGlobals;
 
+            lblVersionCaption.Text = lblCurrentVersion.Text;
             lblCurrentVersion.Text = AppGlobals.VERSION.ToString();
             lblCurVersionValue.Text = latestVersion;
         }

@@ -169,7 +169,7 @@ namespace BRIRETO.Presentation
 
             if (licenseUtils.GetLicenseStatus() == LicenseStatus.LICENSE_STATUS.EXPIRED)
             {
-                FrmAboutAndLicense frmLicense = new FrmAboutAndLicense(_appGlobals, "license");
+                FrmAboutAndLicense frmLicense = new FrmAboutAndLicense(_appGlobals, nameof(BRIRETO.Presentation.Utils.LicenseUtils.LICENSE_EXPIRED));
                 frmLicense.ShowDialog();
                 bool blnExitApp = frmLicense.CloseApp;
                 frmLicense.Dispose();
@@ -188,7 +188,7 @@ namespace BRIRETO.Presentation
             {
                 if (licenseUtils.GetExpirationDaysCurrent() > licenseUtils.GetDaysToDisplayLicenseWarning())
                 {
-                    FrmAboutAndLicense frmAbout = new FrmAboutAndLicense(_appGlobals, "license_nag");
+                    FrmAboutAndLicense frmAbout = new FrmAboutAndLicense(_appGlobals, nameof(BRIRETO.Presentation.Utils.LicenseUtils.LICENSE_ABUSED));
                     frmAbout.ShowDialog();
                     frmAbout.Dispose();
                 }
@@ -2080,7 +2080,7 @@ namespace BRIRETO.Presentation
         protected void btnLicense_Click(object sender, EventArgs e)
         {
 
-            FrmAboutAndLicense frm = new FrmAboutAndLicense(_appGlobals, "license");
+            FrmAboutAndLicense frm = new FrmAboutAndLicense(_appGlobals, nameof(BRIRETO.Presentation.Utils.LicenseUtils.LICENSE_EVALUATION));
             frm.ShowDialog();
             frm.Dispose();
         }
@@ -2195,9 +2195,9 @@ namespace BRIRETO.Presentation
 
                 //we are on an older build
                 //This method assumes you have some format of decimal version numbers
-                if (string.Compare(Res.appVersionBuild, strBuild, true) < 0)
+                if (int.Parse(Res.appVersionBuild) < intTemp)
                 {
-                    FrmCheckUpdates frm = new FrmCheckUpdates(_appGlobals, strVer);
+                    FrmCheckUpdates frm = new FrmCheckUpdates(_appGlobals, strBuild);
                     frm.ShowDialog();
                     frm.Dispose();
                 }

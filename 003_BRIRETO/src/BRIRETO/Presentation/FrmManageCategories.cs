@@ -170,6 +170,26 @@ namespace BRIRETO.Presentation
             this.InitializeComponent();
         }
 
+        public FrmManageCategories(AppGlobals appGlobals)
+        {
+            this.InitializeComponent();
+            base.ShowInTaskbar = false;
+            base._appGlobals = appGlobals;
+            this.cbll = new CategoryBLL(appGlobals);
+            //work on copies, so that Cancel changes nothing and SaveCategories sees what changed
+            this.lCategories = new List<Category>();
+            foreach (Category category in this.cbll.GetCategories())
+            {
+                Category copy = new Category();
+                copy.Id = category.Id;
+                copy.Name = category.Name;
+                copy.LastUpdate = category.LastUpdate;
+                copy.Transactions.AddRange(category.Transactions);
+                this.lCategories.Add(copy);
+            }
+            this.DisplayCategories();
+        }
+
         public Category SelectedCategory =>
             this.selectedCat;
 
