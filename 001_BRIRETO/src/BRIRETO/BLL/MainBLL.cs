@@ -38,6 +38,7 @@ namespace BRIRETO.BLL
 			this.AppGlobals.DataFile.Password = String.Empty;
 			this.AppGlobals.DataFile.Accounts.Clear();
 			this.AppGlobals.DataFile.Categories.Clear();
+			this.AppGlobals.DataFile.NotSpecifiedCategory = null;
 		}
 		
 		public void InitializeDataFileState()

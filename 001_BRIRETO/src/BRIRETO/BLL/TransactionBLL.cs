@@ -639,7 +639,7 @@ namespace BRIRETO.BLL
 
             string tag = "export";
             string application = StringLib.SanitizeString(Res.appName);
-            return String.Format("<{0}{1}>{2}</{0}>", tag, application, sb.ToString());
+            return String.Format("<{0}{1}>{2}</{0}{1}>", tag, application, sb.ToString());
         }
 
         public string GetCsvForExport(List<Transaction> transactions)
