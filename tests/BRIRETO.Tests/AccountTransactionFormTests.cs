@@ -36,23 +36,23 @@ namespace BRIRETO.Tests
 			FrmMain frm = Ui.StartMain();
 			AppGlobals g = Ui.Globals(frm);
 
-			using (Dialogs d = new Dialogs(f =>
+			using (DialogHelper d = new DialogHelper(f =>
 			{
 				Ui.Fill("bOK", "tbAccountName", "")(f);
 				Ui.Fill("bOK", "tbAccountName", "Savings")(f);
-			}, Ui.Answer(DialogResult.OK)))
+			}, DialogHelper.Answer(DialogResult.OK)))
 			{
 				Ui.Click(frm, "btnAddAccount_Click");
-				Assert.EndsWith(Res.accountNameCannotBeEmpty, d.Seen[1]);
+				Assert.Equal(Res.accountNameCannotBeEmpty, d.Texts[1]);
 			}
 			Assert.Equal("Savings", Ui.Tabs(frm).SelectedTab.Text);
 
-			using (new Dialogs(Ui.Fill("bOK", "tbAccountName", "Holidays")))
+			using (new DialogHelper(Ui.Fill("bOK", "tbAccountName", "Holidays")))
 				Ui.Click(frm, "btnEditAccount_Click");
 			Assert.Equal("Holidays", Ui.Tabs(frm).SelectedTab.Text);
 			Assert.Equal("Holidays", g.DataFile.Accounts[1].Name);
 
-			using (new Dialogs(Ui.Answer(DialogResult.Yes)))
+			using (new DialogHelper(DialogHelper.Answer(DialogResult.Yes)))
 				Ui.Click(frm, "btnDeleteAccount_Click");
 			Assert.Single(g.DataFile.Accounts);
 			Assert.Single(Ui.Tabs(frm).TabPages);
@@ -85,7 +85,7 @@ namespace BRIRETO.Tests
 			Account account = g.DataFile.Accounts[0];
 			string value = 100.5m.ToString(System.Globalization.CultureInfo.CurrentCulture);
 
-			using (new Dialogs(Category("btnOk", "cmbCategory", "txtValue", value, "txtNotes", "pay")))
+			using (new DialogHelper(Category("btnOk", "cmbCategory", "txtValue", value, "txtNotes", "pay")))
 				Ui.Click(frm, "btnAddTransaction_Click");
 			Transaction t = account.Transactions.Single();
 			Assert.Equal(100.5m, t.Value);
@@ -93,7 +93,7 @@ namespace BRIRETO.Tests
 			Assert.Equal(account.Currency.Symbol + "-100.5", Ui.Get<Label>(frm, "lblCurrentBalance").Text);
 
 			Select(frm, x => x == t);
-			using (new Dialogs(f =>
+			using (new DialogHelper(f =>
 			{
 				Assert.Equal(value, Ui.Get<Control>(f, "txtValue").Text);
 				Assert.Equal(t.TransactionTimeStamp.ToString("h:mm tt", GFAppInfo.GFCulture), Ui.Get<Control>(f, "mtbTime").Text);
@@ -106,7 +106,7 @@ namespace BRIRETO.Tests
 			Assert.Equal(account.Currency.Symbol + "40", Ui.Get<Label>(frm, "lblEndOfPeriod").Text);
 
 			Select(frm, x => x == t);
-			using (new Dialogs(Ui.Answer(DialogResult.Yes)))
+			using (new DialogHelper(DialogHelper.Answer(DialogResult.Yes)))
 				Ui.Click(frm, "mnuDeleteTransaction_Click");
 			Assert.Empty(account.Transactions);
 			Assert.Empty(Ui.List(frm).Items);
@@ -124,7 +124,7 @@ namespace BRIRETO.Tests
 			Ui.Call(frm, "DisplayTransactions", new Guid?());
 			Account to = g.DataFile.Accounts[1];
 
-			using (new Dialogs(f =>
+			using (new DialogHelper(f =>
 			{
 				Assert.True(Ui.Get<Control>(f, "_rValueTextBox").Enabled);
 				Category("_saveButton", "_categoryComboBox", "_valueTextBox", "10", "_rValueTextBox", "8")(f);
@@ -135,7 +135,7 @@ namespace BRIRETO.Tests
 			Assert.Equal(8m, to.Transactions.Single().Value);
 
 			Select(frm, x => x == transferOut);
-			using (new Dialogs(f =>
+			using (new DialogHelper(f =>
 			{
 				Assert.False(Ui.Get<Control>(f, "_outAccountComboBox").Enabled);
 				Assert.Equal(to, Ui.Get<ComboBox>(f, "_outAccountComboBox").SelectedItem);
@@ -145,7 +145,7 @@ namespace BRIRETO.Tests
 			Assert.Equal(9m, to.Transactions.Single().Value);
 
 			Select(frm, x => x == transferOut);
-			using (new Dialogs(Ui.Answer(DialogResult.Yes)))
+			using (new DialogHelper(DialogHelper.Answer(DialogResult.Yes)))
 				Ui.Click(frm, "mnuDeleteTransfer_Click");
 			Assert.Empty(from.Transactions);
 			Assert.Empty(to.Transactions);

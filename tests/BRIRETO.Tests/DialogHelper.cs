@@ -3,6 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.IO;
+using GF.Common.Objects;
+using BRIRETO.BLL;
+using BRIRETO.Presentation;
+using BRIRETO.Presentation.Controls;
+using BrightIdeasSoftware;
 
 namespace BRIRETO.Tests
 {
@@ -48,13 +54,13 @@ namespace BRIRETO.Tests
 				.Invoke(form, new object[] { form, args ?? EventArgs.Empty });
 		}
 
-		/// <summary>Picks a file in an open/save dialog: types its path and presses the dialog's Open button.</summary>
+		/// <summary>Picks a file in an open/save dialog: types its path and presses the dialog's Open or Save button.</summary>
 		public static Action<Form> ChooseFile(string path)
 		{
 			return f =>
 			{
 				All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.Text.Length == 0).Text = path;
-				All(f).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+				All(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
 			};
 		}
 
@@ -85,6 +91,132 @@ namespace BRIRETO.Tests
 		{
 			timer.Stop();
 			timer.Dispose();
+		}
+	}
+
+	/// <summary>
+	/// Test-only helpers: start the main window as Program does, reach private members, and answer modal windows.
+	/// </summary>
+	internal static class Ui
+	{
+		private const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+		/// <summary>The start of Program.Main without the message loop; the window is shown.</summary>
+		public static FrmMain StartMain(AppGlobals appGlobals = null, string file = null)
+		{
+			if (appGlobals == null)
+			{
+				appGlobals = new AppGlobals();
+				MainBLL mainBLL = new MainBLL(appGlobals);
+				mainBLL.LoadUserSettings();
+				mainBLL.SetNewFile();
+			}
+			appGlobals.UserSettings.FirstTime = false;
+			appGlobals.UserSettings.OpenMostRecentFileOnStartup = false;
+			appGlobals.UserSettings.LastDateUsed = DateTime.Now;
+			FrmMain frm = new FrmMain(appGlobals);
+			if (file != null)
+				frm.SetFileName(file);
+			frm.Show();
+			Application.DoEvents();
+			return frm;
+		}
+
+		public static AppGlobals Globals(FrmMain frm)
+		{
+			return Get<AppGlobals>(frm, "_appGlobals");
+		}
+
+		public static TabControl Tabs(FrmMain frm)
+		{
+			return Get<TabControl>(frm, "tabControl");
+		}
+
+		/// <summary>The transaction list of the selected account.</summary>
+		public static ObjectListView List(FrmMain frm)
+		{
+			return ((TransactionsPanel)Tabs(frm).SelectedTab.Controls[0]).ObjectListView;
+		}
+
+		/// <summary>Closes the window without the save question.</summary>
+		public static void Close(FrmMain frm)
+		{
+			Globals(frm).DataFile.IsDirty = false;
+			frm.Close();
+			frm.Dispose();
+		}
+
+		public static string TempFile()
+		{
+			return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bp");
+		}
+
+		public static T Get<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, All);
+				if (f != null)
+					return (T)f.GetValue(o);
+			}
+			throw new MissingMemberException(o.GetType().Name, name);
+		}
+
+		public static object Call(object o, string name, params object[] args)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				MethodInfo m = t.GetMethods(All).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+				if (m != null)
+				{
+					try
+					{
+						return m.Invoke(o, args);
+					}
+					catch (TargetInvocationException ex)
+					{
+						throw ex.InnerException;
+					}
+				}
+			}
+			throw new MissingMethodException(o.GetType().Name, name);
+		}
+
+		/// <summary>Calls a click-style handler (object, EventArgs).</summary>
+		public static void Click(object o, string handler)
+		{
+			Call(o, handler, o, EventArgs.Empty);
+		}
+
+		public static void Pump(Func<bool> until)
+		{
+			DateTime end = DateTime.Now.AddSeconds(20);
+			while (!until() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+		}
+
+		/// <summary>Sets the text of the named boxes, then clicks the named button.</summary>
+		public static Action<Form> Fill(string button, params string[] nameThenText)
+		{
+			return f =>
+			{
+				for (int i = 0; i < nameThenText.Length; i += 2)
+					Get<Control>(f, nameThenText[i]).Text = nameThenText[i + 1];
+				Get<Button>(f, button).PerformClick();
+			};
+		}
+
+		public static IEnumerable<Control> Controls(Control c)
+		{
+			foreach (Control child in c.Controls)
+			{
+				yield return child;
+				foreach (Control grandChild in Controls(child))
+					yield return grandChild;
+			}
 		}
 	}
 }

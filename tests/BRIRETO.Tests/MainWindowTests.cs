@@ -37,10 +37,10 @@ namespace BRIRETO.Tests
 			AppGlobals g = Ui.Globals(frm);
 			new AccountBLL(g).AddAccount("Savings", g.DataFile.Accounts[0].CurrencyCode);
 
-			using (Dialogs d = new Dialogs(Ui.Answer(DialogResult.No)))
+			using (DialogHelper d = new DialogHelper(DialogHelper.Answer(DialogResult.No)))
 			{
 				Ui.Click(frm, "btnNew_Click");
-				Assert.Single(d.Seen);
+				Assert.Single(d.Texts);
 			}
 
 			Assert.Single(Ui.Tabs(frm).TabPages);
@@ -58,7 +58,7 @@ namespace BRIRETO.Tests
 			new MainBLL(g).SaveAs(path);
 			Ui.Click(frm, "btnNew_Click");
 
-			using (new Dialogs(Ui.ChooseFile(path)))
+			using (new DialogHelper(DialogHelper.ChooseFile(path)))
 			{
 				Ui.Click(frm, "btnOpen_Click");
 				Ui.Pump(() => Ui.Tabs(frm).TabPages.Count == 2);
@@ -80,13 +80,13 @@ namespace BRIRETO.Tests
 			new MainBLL(g).SaveAs(path);
 			Ui.Click(frm, "btnNew_Click");
 
-			using (Dialogs d = new Dialogs(Ui.Fill("btnOk", "txtPassword", "wrong"), Ui.Answer(DialogResult.OK),
+			using (DialogHelper d = new DialogHelper(Ui.Fill("btnOk", "txtPassword", "wrong"), DialogHelper.Answer(DialogResult.OK),
 				Ui.Fill("btnOk", "txtPassword", "pw")))
 			{
 				Ui.Call(frm, "OpenFile", path);
 				Ui.Pump(() => Ui.Tabs(frm).TabPages.Count == 2);
-				Assert.EndsWith(Res.errInvalidPassword, d.Seen[1]);
-				Assert.Equal(3, d.Seen.Count);
+				Assert.Equal(Res.errInvalidPassword, d.Texts[1]);
+				Assert.Equal(3, d.Texts.Count);
 			}
 
 			Assert.Equal("Secret", Ui.Tabs(frm).TabPages[1].Text);
@@ -101,7 +101,7 @@ namespace BRIRETO.Tests
 			FrmMain frm = Ui.StartMain();
 			AppGlobals g = Ui.Globals(frm);
 
-			using (new Dialogs(Ui.ChooseFile(path)))
+			using (new DialogHelper(DialogHelper.ChooseFile(path)))
 				Ui.Click(frm, "btnSaveAs_Click");
 			Assert.True(File.Exists(path));
 			File.Delete(path);
@@ -125,10 +125,10 @@ namespace BRIRETO.Tests
 			ToolStripMenuItem mnuFile = Ui.Get<ToolStripMenuItem>(frm, "mnuFile");
 			ToolStripItem recent = mnuFile.DropDownItems.Cast<ToolStripItem>().Single(i => ("MRU:" + path).Equals(i.Tag));
 
-			using (Dialogs d = new Dialogs(Ui.Answer(DialogResult.OK)))
+			using (DialogHelper d = new DialogHelper(DialogHelper.Answer(DialogResult.OK)))
 			{
 				Ui.Call(frm, "mnuFileRecent_Click", recent, EventArgs.Empty);
-				Assert.EndsWith(Res.mruFileDoesntExistFormat(path), d.Seen.Single());
+				Assert.Equal(Res.mruFileDoesntExistFormat(path), d.Texts.Single());
 			}
 
 			Assert.DoesNotContain(path, g.UserSettings.MostRecentlyUsedFiles);
@@ -258,12 +258,12 @@ namespace BRIRETO.Tests
 			AppGlobals g = Ui.Globals(frm);
 			new AccountBLL(g).AddAccount("Savings", g.DataFile.Accounts[0].CurrencyCode);
 
-			using (Dialogs d = new Dialogs(Ui.Answer(DialogResult.Cancel), Ui.Answer(DialogResult.No)))
+			using (DialogHelper d = new DialogHelper(DialogHelper.Answer(DialogResult.Cancel), DialogHelper.Answer(DialogResult.No)))
 			{
 				frm.Close();
 				Assert.True(frm.Visible);
 				frm.Close();
-				Assert.Equal(2, d.Seen.Count);
+				Assert.Equal(2, d.Texts.Count);
 			}
 
 			Assert.True(frm.IsDisposed || !frm.Visible);
