@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
-using BRIRETO.Common.Objects;
+using GF.Common.Objects;
 using BRIRETO.Localization;
-using BRIRETO.Common.Utils;
+using GF.Common.Utils;
 using System.IO;
 using System.Xml;
 using System.Threading;
@@ -639,7 +639,7 @@ namespace BRIRETO.BLL
 
             string tag = "export";
             string application = StringLib.SanitizeString(Res.appName);
-            return String.Format("<{0}{1}>{2}</{0}>", tag, application, sb.ToString());
+            return String.Format("<{0}{1}>{2}</{0}{1}>", tag, application, sb.ToString());
         }
 
         public string GetCsvForExport(List<Transaction> transactions)

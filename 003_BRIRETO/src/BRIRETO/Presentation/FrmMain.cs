@@ -47,6 +47,34 @@ namespace BRIRETO.Presentation
         #region Init
 
         /// <summary>
+        /// Constructor. The globals must hold a file with at least one account.
+        /// </summary>
+        /// <param name="appGlobals">Application globals.</param>
+        public FrmMain(AppGlobals appGlobals)
+        {
+            InitializeComponent();
+
+            _appGlobals = appGlobals;
+            mainBLL = new BRIRETO.BLL.MainBLL(_appGlobals);
+            accountBLL = new BRIRETO.BLL.AccountBLL(_appGlobals);
+            categoryBLL = new BRIRETO.BLL.CategoryBLL(_appGlobals);
+            transactionBLL = new BRIRETO.BLL.TransactionBLL(_appGlobals);
+
+            //Initialize in the mode OnShown selects; subscribe afterwards, when the tabs hold accounts
+            navigationMode = NavigationPanel.NavigationMode.Monthly;
+            navigationPanel.Initialize(_appGlobals, accountBLL.GetAccounts()[0], navigationMode);
+
+            _appGlobals.DataFile.IsDirtyChanged += new EventHandler(OnIsDirtyChanged);
+            _appGlobals.FileNameChanged += new EventHandler<GenericEventArgs<string>>(OnFileNameChanged);
+            _appGlobals.History.HistoryChanged += new EventHandler(OnUndoRedoTextsChanged);
+            navigationPanel.NavigationChanged += new EventHandler(OnNavigationPanelDateChanged);
+
+            OnFileNameChanged(this, new GenericEventArgs<string>(_appGlobals.FileName));
+            refreshUndoRedo();
+            RefreshMRU();
+        }
+
+        /// <summary>
         /// Set file name for open with.
         /// </summary>
         /// <param name="fileName">Name.</param>
@@ -169,7 +197,7 @@ namespace BRIRETO.Presentation
 
             if (licenseUtils.GetLicenseStatus() == LicenseStatus.LICENSE_STATUS.EXPIRED)
             {
-                FrmAboutAndLicense frmLicense = new FrmAboutAndLicense(_appGlobals, "license");
+                FrmAboutAndLicense frmLicense = new FrmAboutAndLicense(_appGlobals, nameof(BRIRETO.Presentation.Utils.LicenseUtils.LICENSE_EXPIRED));
                 frmLicense.ShowDialog();
                 bool blnExitApp = frmLicense.CloseApp;
                 frmLicense.Dispose();
@@ -188,7 +216,7 @@ namespace BRIRETO.Presentation
             {
                 if (licenseUtils.GetExpirationDaysCurrent() > licenseUtils.GetDaysToDisplayLicenseWarning())
                 {
-                    FrmAboutAndLicense frmAbout = new FrmAboutAndLicense(_appGlobals, "license_nag");
+                    FrmAboutAndLicense frmAbout = new FrmAboutAndLicense(_appGlobals, nameof(BRIRETO.Presentation.Utils.LicenseUtils.LICENSE_ABUSED));
                     frmAbout.ShowDialog();
                     frmAbout.Dispose();
                 }
@@ -2080,7 +2108,7 @@ namespace BRIRETO.Presentation
         protected void btnLicense_Click(object sender, EventArgs e)
         {
 
-            FrmAboutAndLicense frm = new FrmAboutAndLicense(_appGlobals, "license");
+            FrmAboutAndLicense frm = new FrmAboutAndLicense(_appGlobals, nameof(BRIRETO.Presentation.Utils.LicenseUtils.LICENSE_EVALUATION));
             frm.ShowDialog();
             frm.Dispose();
         }
@@ -2195,9 +2223,9 @@ namespace BRIRETO.Presentation
 
                 //we are on an older build
                 //This method assumes you have some format of decimal version numbers
-                if (string.Compare(Res.appVersionBuild, strBuild, true) < 0)
+                if (int.Parse(Res.appVersionBuild) < intTemp)
                 {
-                    FrmCheckUpdates frm = new FrmCheckUpdates(_appGlobals, strVer);
+                    FrmCheckUpdates frm = new FrmCheckUpdates(_appGlobals, strBuild);
                     frm.ShowDialog();
                     frm.Dispose();
                 }
