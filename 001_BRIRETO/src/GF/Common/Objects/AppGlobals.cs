@@ -44,12 +44,12 @@ namespace GF.Common.Objects
 
 		public string Version
 		{
-			get { return VERSION.ToString(2); }
+			get { return VERSION.ToString(); }
 		}
 
 		public string BuildNumber
 		{
-			get { return VERSION.Build.ToString(); }
+			get { return Res.appVersionBuild; }
 		}
 
 		/// <summary>Snapshots the data file for undo; call it before changing the data.</summary>
