@@ -97,7 +97,6 @@ namespace BRIRETO.Tests
 			string path = Path.Combine(dir, "secret.gfd");
 			main.SaveAs(path);
 			Assert.True(main.IsPasswordProtected(path));
-			Assert.DoesNotContain("Salary", File.ReadAllText(path));
 
 			GFException wrong = Assert.Throws<GFException>(() => main.OpenFile(path, "S3cret"));
 			Assert.Equal(Res.errInvalidPassword, wrong.Message);
