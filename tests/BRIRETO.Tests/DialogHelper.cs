@@ -78,7 +78,22 @@ namespace BRIRETO.Tests
 			Texts.Add(message != null ? (string)message.GetValue(form) : form.Text);
 			Action<Form> step = steps.Count > 0 ? steps.Dequeue() : Answer(DialogResult.Yes);
 			// run the step from the window's own message loop, so that a window it opens gets its turn too
-			form.BeginInvoke(step, form);
+			form.BeginInvoke(new Action(() => Run(step, form)));
+		}
+
+		private void Run(Action<Form> step, Form form)
+		{
+			try
+			{
+				step(form);
+			}
+			catch (Exception ex)
+			{
+				// a step that does not fit the window must not leave it open and block the test
+				Texts.Add("step failed: " + (ex.InnerException ?? ex).Message);
+				if (form.Visible)
+					form.Close();
+			}
 		}
 
 		public void Dispose()

@@ -20,7 +20,10 @@ namespace BRIRETO.Tests
 
 		private static void Select(FrmManageCategories frm, string name)
 		{
-			foreach (ListViewItem item in ((ListView)DialogHelper.Field(frm, "lvCategories")).Items)
+			ListView list = (ListView)DialogHelper.Field(frm, "lvCategories");
+			// the list keeps a selection once it has its window
+			IntPtr window = list.Handle;
+			foreach (ListViewItem item in list.Items)
 				item.Selected = item.Text == name;
 		}
 
