@@ -38,6 +38,7 @@ namespace BRIRETO.BLL
 			this.AppGlobals.DataFile.Password = String.Empty;
 			this.AppGlobals.DataFile.Accounts.Clear();
 			this.AppGlobals.DataFile.Categories.Clear();
+			this.AppGlobals.DataFile.NotSpecifiedCategory = null;
 		}
 		
 		public void InitializeDataFileState()
@@ -441,7 +442,11 @@ namespace BRIRETO.BLL
 			HttpWebRequest request = paramObj[0] as HttpWebRequest;
 
 			// close connection
-			request.EndGetResponse(ar);
+			try
+			{
+				request.EndGetResponse(ar).Close();
+			}
+			catch { /* no internet connection */ }
 		}
 		
 		public void LicenseImportPing(string name, string email, string id, string version, string hid)
@@ -495,7 +500,11 @@ namespace BRIRETO.BLL
 			HttpWebRequest request = paramObj[0] as HttpWebRequest;
 
 			// close connection
-			request.EndGetResponse(ar);
+			try
+			{
+				request.EndGetResponse(ar).Close();
+			}
+			catch { /* no internet connection */ }
 		}
 	}
 }

@@ -21,7 +21,7 @@ namespace BRIRETO.Presentation
         private Label lCurrency;
         private CurrencyBLL cubll;
         private AccountBLL abll;
-        private Common.Objects.Account pAccount;
+        private GF.Common.Objects.Account pAccount;
         private Guid accountId;
 
         protected override void Dispose(bool disposing)
@@ -118,6 +118,21 @@ namespace BRIRETO.Presentation
         {
             this.accountId = Guid.Empty;
             this.InitializeComponent();
+        }
+
+        public FrmAddEditAccount(AppGlobals appGlobals, GF.Common.Objects.Account account) : this()
+        {
+            base._appGlobals = appGlobals;
+            this.cubll = new CurrencyBLL(appGlobals);
+            this.abll = new AccountBLL(appGlobals);
+            this.pAccount = account;
+            this.tbAccountName.MaxLength = this.abll.GetAccountNameMaximumLength();
+            this.PopulateCurrencies(account?.CurrencyCode);
+            this.Text = (account == null) ? Res.addAccount : Res.editAccount;
+            if (account != null)
+            {
+                this.FillAccountOnScreen();
+            }
         }
 
         protected override void OnShown(EventArgs e)
