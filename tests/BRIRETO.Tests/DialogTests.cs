@@ -1,5 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using BRIRETO.BLL;
 using BRIRETO.Localization;
@@ -10,17 +13,37 @@ using Xunit;
 
 namespace BRIRETO.Tests
 {
-	/// <summary>Categories, passwords, settings and the licence dialog, as FrmMain opens them.</summary>
-	public class DialogTests : BllTestBase
+	/// <summary>Categories, passwords, settings, help and the licence dialog, opened from the main window's menu.</summary>
+	public class DialogTests : IDisposable
 	{
+		private readonly FrmMain frm = Ui.StartMain();
+		private readonly AppGlobals app;
+		private readonly CategoryBLL categories;
+
+		public DialogTests()
+		{
+			app = Ui.Globals(frm);
+			categories = new CategoryBLL(app);
+		}
+
+		public void Dispose()
+		{
+			Ui.Close(frm);
+		}
+
+		private Category FindCategory(string name)
+		{
+			return categories.GetCategoryByName(name);
+		}
+
 		private static Action<Form> NameCategory(string name)
 		{
 			return f => { DialogHelper.Fill(f, "txtName", name); DialogHelper.Press(f, "bOK_Click"); };
 		}
 
-		private static void Select(FrmManageCategories frm, string name)
+		private static void Select(Form manage, string name)
 		{
-			ListView list = (ListView)DialogHelper.Field(frm, "lvCategories");
+			ListView list = (ListView)DialogHelper.Field(manage, "lvCategories");
 			// the list keeps a selection once it has its window
 			IntPtr window = list.Handle;
 			foreach (ListViewItem item in list.Items)
@@ -30,20 +53,22 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void ManageCategoriesAddsRenamesAndDeletes()
 		{
-			Transaction carBill = Add(TransactionType.debit, "20", 3, "Car");
-			FrmManageCategories frm = new FrmManageCategories(app);
-			using (DialogHelper dialogs = new DialogHelper(NameCategory("Pets"), NameCategory("Novels"), DialogHelper.Answer(DialogResult.Yes)))
+			Transaction carBill = new TransactionBLL(app).AddCreditOrDebit(TransactionType.debit, app.DataFile.Accounts[0],
+				FindCategory("Car"), "20", "", DateTime.Now, "9:00 AM");
+			Action<Form> edit = f =>
 			{
-				DialogHelper.Press(frm, "bAdd_Click");
-				Select(frm, "Books");
-				DialogHelper.Press(frm, "bRename_Click");
-				Select(frm, "Car");
-				DialogHelper.Press(frm, "bDelete_Click");
-				Assert.NotNull(FindCategory("Car"));
-				DialogHelper.Press(frm, "OK_OnClick");
-				Assert.Equal(Res.saveChangesPrompt, dialogs.Texts[2]);
+				DialogHelper.Press(f, "bAdd_Click");
+				Select(f, "Books");
+				DialogHelper.Press(f, "bRename_Click");
+				Select(f, "Car");
+				DialogHelper.Press(f, "bDelete_Click");
+				DialogHelper.Press(f, "OK_OnClick");
+			};
+			using (DialogHelper dialogs = new DialogHelper(edit, NameCategory("Pets"), NameCategory("Novels"), DialogHelper.Answer(DialogResult.Yes)))
+			{
+				Ui.Click(frm, "btnManageCategories_Click");
+				Assert.Equal(Res.saveChangesPrompt, dialogs.Texts[3]);
 			}
-			Assert.Equal(DialogResult.OK, frm.DialogResult);
 			Assert.NotNull(FindCategory("Pets"));
 			Assert.NotNull(FindCategory("Novels"));
 			Assert.Null(FindCategory("Books"));
@@ -58,13 +83,14 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void ManageCategoriesCancelChangesNothing()
 		{
-			FrmManageCategories frm = new FrmManageCategories(app);
-			using (new DialogHelper(NameCategory("Novels")))
+			Action<Form> renameThenCancel = f =>
 			{
-				Select(frm, "Books");
-				DialogHelper.Press(frm, "bRename_Click");
-			}
-			frm.Dispose();
+				Select(f, "Books");
+				DialogHelper.Press(f, "bRename_Click");
+				DialogHelper.Answer(DialogResult.Cancel)(f);
+			};
+			using (new DialogHelper(renameThenCancel, NameCategory("Novels")))
+				Ui.Click(frm, "btnManageCategories_Click");
 			Assert.NotNull(FindCategory("Books"));
 			Assert.Null(FindCategory("Novels"));
 		}
@@ -72,79 +98,75 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void CategoryNameMustBeFilledAndNew()
 		{
-			FrmAddEditCategory frm = new FrmAddEditCategory(app, categories.GetCategories(), "Car", 0);
+			FrmAddEditCategory edit = new FrmAddEditCategory(app, categories.GetCategories(), "Car", 0);
 			using (DialogHelper dialogs = new DialogHelper(DialogHelper.Answer(DialogResult.OK), DialogHelper.Answer(DialogResult.OK)))
 			{
-				NameCategory("  ")(frm);
-				NameCategory(" books")(frm);
+				NameCategory("  ")(edit);
+				NameCategory(" books")(edit);
 				Assert.Equal(new[] { Res.errEnterCategoryName, Res.errCategoryAlreadyExists }, dialogs.Texts);
 			}
-			Assert.NotEqual(DialogResult.OK, frm.DialogResult);
-			NameCategory("car ")(frm);
-			Assert.Equal("car", frm.CategoryName);
-			Assert.Equal(DialogResult.OK, frm.DialogResult);
+			Assert.NotEqual(DialogResult.OK, edit.DialogResult);
+			NameCategory("car ")(edit);
+			Assert.Equal("car", edit.CategoryName);
+			Assert.Equal(DialogResult.OK, edit.DialogResult);
 		}
 
 		[Fact]
 		public void TransactionWindowLinkManagesCategories()
 		{
-			FrmAddEditTransaction frm = new FrmAddEditTransaction(app, Cash, null);
+			FrmAddEditTransaction transaction = new FrmAddEditTransaction(app, app.DataFile.Accounts[0], null);
 			Action<Form> addAndSave = f => { DialogHelper.Press(f, "bAdd_Click"); DialogHelper.Press(f, "OK_OnClick"); };
 			using (new DialogHelper(addAndSave, NameCategory("Pets"), DialogHelper.Answer(DialogResult.Yes)))
-				DialogHelper.Press(frm, "lnkManageCategories_LinkClicked", new LinkLabelLinkClickedEventArgs(null));
-			ComboBox cmbCategory = (ComboBox)DialogHelper.Field(frm, "cmbCategory");
+				DialogHelper.Press(transaction, "lnkManageCategories_LinkClicked", new LinkLabelLinkClickedEventArgs(null));
+			ComboBox cmbCategory = (ComboBox)DialogHelper.Field(transaction, "cmbCategory");
 			Assert.Same(FindCategory("Pets"), cmbCategory.SelectedItem);
+			transaction.Dispose();
 		}
 
 		[Fact]
 		public void PasswordIsSetChangedAndRemoved()
 		{
-			FrmSetPassword set = new FrmSetPassword(app);
-			DialogHelper.Fill(set, "txtPassword", "secret");
-			DialogHelper.Fill(set, "txtConfirm", "secret");
-			using (DialogHelper dialogs = new DialogHelper(DialogHelper.Answer(DialogResult.Yes), DialogHelper.Answer(DialogResult.OK)))
+			using (DialogHelper dialogs = new DialogHelper(Ui.Fill("btnOk", "txtPassword", "secret", "txtConfirm", "secret"),
+				DialogHelper.Answer(DialogResult.Yes), DialogHelper.Answer(DialogResult.OK)))
 			{
-				DialogHelper.Press(set, "btnOk_Click");
-				Assert.Equal(Res.passwordSetSuccessfully, dialogs.Texts[1]);
+				Ui.Click(frm, "OnSetPassword");
+				Assert.Equal(Res.passwordSetSuccessfully, dialogs.Texts[2]);
 			}
 			Assert.Equal("secret", app.DataFile.Password);
 
-			FrmChangeOrRemovePassword change = new FrmChangeOrRemovePassword(app);
-			DialogHelper.Fill(change, "txtCurrentPassword", "secret");
-			DialogHelper.Fill(change, "txtNewPwd", "other");
-			DialogHelper.Fill(change, "txtConfirm", "other");
-			using (new DialogHelper(DialogHelper.Answer(DialogResult.Yes), DialogHelper.Answer(DialogResult.OK)))
-				DialogHelper.Press(change, "btnOk_Click");
+			using (new DialogHelper(Ui.Fill("btnCancel", "txtCurrentPassword", "secret", "txtNewPwd", "other", "txtConfirm", "other"),
+				DialogHelper.Answer(DialogResult.Yes), DialogHelper.Answer(DialogResult.OK)))
+				Ui.Click(frm, "OnChangePassword");
 			Assert.Equal("other", app.DataFile.Password);
 
-			string file = Path.Combine(dir, "protected.bp");
+			MainBLL main = new MainBLL(app);
+			string file = Ui.TempFile();
 			main.SaveAs(file);
 			Assert.True(main.IsPasswordProtected(file));
 			Assert.ThrowsAny<Exception>(() => main.OpenFile(file, "secret"));
 			main.ProcessFileOpened(file, "other", main.OpenFile(file, "other"));
 			Assert.Equal("other", app.DataFile.Password);
+			File.Delete(file);
 
-			FrmChangeOrRemovePassword remove = new FrmChangeOrRemovePassword(app);
-			DialogHelper.Fill(remove, "txtCurrentPassword", "other");
-			using (DialogHelper dialogs = new DialogHelper(DialogHelper.Answer(DialogResult.OK)))
+			using (DialogHelper dialogs = new DialogHelper(Ui.Fill("btnCancel", "txtCurrentPassword", "other"), DialogHelper.Answer(DialogResult.OK)))
 			{
-				DialogHelper.Press(remove, "btnOk_Click");
-				Assert.Equal(new[] { Res.passwordRemovedSuccessfully }, dialogs.Texts);
+				Ui.Click(frm, "OnChangePassword");
+				Assert.Equal(Res.passwordRemovedSuccessfully, dialogs.Texts[1]);
 			}
 			Assert.Equal("", app.DataFile.Password);
 		}
 
 		[Fact]
-		public void SetPasswordRefusesEmptyOrMismatchedRepeat()
+		public void SetPasswordRefusesMismatchedOrEmptyRepeat()
 		{
-			FrmSetPassword frm = new FrmSetPassword(app);
-			DialogHelper.Fill(frm, "txtPassword", "secret");
-			DialogHelper.Fill(frm, "txtConfirm", "secrex");
+			FrmSetPassword set = new FrmSetPassword(app);
+			DialogHelper.Fill(set, "txtPassword", "secret");
+			DialogHelper.Fill(set, "txtConfirm", "secrex");
 			using (DialogHelper dialogs = new DialogHelper(DialogHelper.Answer(DialogResult.OK), DialogHelper.Answer(DialogResult.OK)))
 			{
-				DialogHelper.Press(frm, "btnOk_Click");
-				DialogHelper.Fill(frm, "txtConfirm", "");
-				DialogHelper.Press(frm, "btnOk_Click");
+				DialogHelper.Press(set, "btnOk_Click");
+				DialogHelper.Fill(set, "txtConfirm", "");
+				DialogHelper.Press(set, "btnOk_Click");
 				Assert.Equal(new[] { Res.errRepeatedPasswordDoesNotMatch, Res.errEnterRepeatPassword }, dialogs.Texts);
 			}
 			Assert.Equal("", app.DataFile.Password);
@@ -153,32 +175,74 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void ChangePasswordRefusesWrongCurrentOrMismatchedRepeat()
 		{
-			main.SetPassword("secret");
-			FrmChangeOrRemovePassword frm = new FrmChangeOrRemovePassword(app);
-			DialogHelper.Fill(frm, "txtCurrentPassword", "wrong");
-			DialogHelper.Fill(frm, "txtNewPwd", "other");
-			DialogHelper.Fill(frm, "txtConfirm", "other");
+			new MainBLL(app).SetPassword("secret");
+			FrmChangeOrRemovePassword change = new FrmChangeOrRemovePassword(app);
+			DialogHelper.Fill(change, "txtCurrentPassword", "wrong");
+			DialogHelper.Fill(change, "txtNewPwd", "other");
+			DialogHelper.Fill(change, "txtConfirm", "other");
 			using (DialogHelper dialogs = new DialogHelper(DialogHelper.Answer(DialogResult.OK), DialogHelper.Answer(DialogResult.OK)))
 			{
-				DialogHelper.Press(frm, "btnOk_Click");
-				DialogHelper.Fill(frm, "txtCurrentPassword", "secret");
-				DialogHelper.Fill(frm, "txtConfirm", "othe");
-				DialogHelper.Press(frm, "btnOk_Click");
+				DialogHelper.Press(change, "btnOk_Click");
+				DialogHelper.Fill(change, "txtCurrentPassword", "secret");
+				DialogHelper.Fill(change, "txtConfirm", "othe");
+				DialogHelper.Press(change, "btnOk_Click");
 				Assert.Equal(new[] { Res.errInvalidCurrentPassword, Res.errRepeatedPasswordDoesNotMatch }, dialogs.Texts);
 			}
 			Assert.Equal("secret", app.DataFile.Password);
 		}
 
 		[Fact]
-		public void SettingsAreSavedForTheNextStart()
+		public void SettingsOpenTheMostRecentFileOnTheNextStart()
 		{
-			FrmSettings frm = new FrmSettings(app);
-			((CheckBox)DialogHelper.Field(frm, "openMostRecentCheckBox")).Checked = true;
-			DialogHelper.Press(frm, "OkButton_Click");
+			string file = Ui.TempFile();
+			new MainBLL(app).SaveAs(file);
+			Action<Form> tick = f =>
+			{
+				((CheckBox)DialogHelper.Field(f, "openMostRecentCheckBox")).Checked = true;
+				DialogHelper.Press(f, "OkButton_Click");
+			};
+			using (new DialogHelper(tick))
+				Ui.Click(frm, "btnSettings_Click");
 
 			AppGlobals next = new AppGlobals();
 			new MainBLL(next).LoadUserSettings();
 			Assert.True(next.UserSettings.OpenMostRecentFileOnStartup);
+			next.UserSettings.FirstTime = false;
+			FrmMain second = new FrmMain(next);
+			using (new DialogHelper())
+			{
+				second.Show();
+				Ui.Pump(() => next.FileName == file);
+			}
+			Assert.Equal(file, next.FileName);
+			Ui.Close(second);
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void WelcomeMessageOpensFromTheMenu()
+		{
+			using (DialogHelper dialogs = new DialogHelper(DialogHelper.Answer(DialogResult.OK)))
+			{
+				Ui.Click(frm, "btnWelcome_Click");
+				Assert.Equal(new[] { Res.appName }, dialogs.Texts);
+			}
+		}
+
+		[Fact]
+		public void CheckForUpdatesShowsANewerBuildOrTheError()
+		{
+			using (DialogHelper dialogs = new DialogHelper(DialogHelper.Answer(DialogResult.OK), DialogHelper.Answer(DialogResult.OK)))
+			{
+				Ui.Call(frm, "bw_RunWorkerCompleted_CheckForUpdates", frm,
+					new RunWorkerCompletedEventArgs("NEW_RELEASE=" + (int.Parse(Res.appVersionBuild) + 1), null, false));
+				Ui.Call(frm, "bw_RunWorkerCompleted_CheckForUpdates", frm,
+					new RunWorkerCompletedEventArgs(null, new WebException("no answer"), false));
+				Assert.Equal("Version Check", dialogs.Texts[0]);
+				Assert.StartsWith("An error has occurred while trying to check for new versions: no answer", dialogs.Texts[1]);
+			}
+			DoWorkEventArgs work = new DoWorkEventArgs(null);
+			Assert.ThrowsAny<WebException>(() => Ui.Call(frm, "bw_DoWork_CheckForUpdates", frm, work));
 		}
 
 		[Fact]
@@ -186,24 +250,27 @@ namespace BRIRETO.Tests
 		{
 			LicenseUtils licence = new LicenseUtils();
 			licence.LoadLicense();
-			FrmAboutAndLicense frm = new FrmAboutAndLicense(app, nameof(LicenseUtils.LICENSE_EVALUATION));
-			Label status = (Label)DialogHelper.Field(frm, "lbLicenseStatus");
-			Assert.Equal(licence.GetLicenseStatus() == LicenseStatus.Valid ? Res.registeredTo : Res.trialVersion, status.Text);
+			string expected = licence.GetLicenseStatus() == LicenseStatus.Valid ? Res.registeredTo : Res.trialVersion;
+			string shown = null;
+			using (new DialogHelper(f => { shown = ((Label)DialogHelper.Field(f, "lbLicenseStatus")).Text; DialogHelper.Press(f, "btOk_Click"); }))
+				Ui.Click(frm, "btnLicense_Click");
+			Assert.Equal(expected, shown);
 		}
 
 		[Fact]
 		public void ImportedLicenceThatDoesNotVerifyIsDeleted()
 		{
-			string forged = Path.Combine(dir, "forged.license");
+			string forged = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".license");
 			File.WriteAllText(forged, "<license><name>Somebody</name></license>");
-			FrmAboutAndLicense frm = new FrmAboutAndLicense(app, nameof(LicenseUtils.LICENSE_EVALUATION));
 			string copy = new LicenseUtils().GetLicenseFileName();
-			using (DialogHelper dialogs = new DialogHelper(DialogHelper.ChooseFile(forged)))
+			Action<Form> import = f => { DialogHelper.Press(f, "btUploadFile_Click"); DialogHelper.Press(f, "btOk_Click"); };
+			using (DialogHelper dialogs = new DialogHelper(import, DialogHelper.ChooseFile(forged)))
 			{
-				DialogHelper.Press(frm, "btUploadFile_Click");
-				Assert.Equal(Res.licenseIsNotValid, dialogs.Texts[dialogs.Texts.Count - 1]);
+				Ui.Click(frm, "btnLicense_Click");
+				Assert.Equal(Res.licenseIsNotValid, dialogs.Texts.Last());
 			}
 			Assert.False(File.Exists(copy));
+			File.Delete(forged);
 		}
 	}
 }
