@@ -42,6 +42,22 @@ namespace BRIRETO.Presentation
             _file = string.Empty;
         }
 
+        public FrmImport(AppGlobals appGlobals, Account account)
+            : this()
+        {
+            _appGlobals = appGlobals;
+            _transactionBll = new TransactionBLL(_appGlobals);
+            _accountBll = new AccountBLL(_appGlobals);
+            _categoryBll = new CategoryBLL(_appGlobals);
+
+            foreach (var item in _accountBll.GetAccounts())
+            {
+                cbAccount.Items.Add(item);
+                if (account != null && item.Id.Equals(account.Id))
+                    cbAccount.SelectedItem = item;
+            }
+        }
+
         private void btnImport_Click(object sender, EventArgs e)
         {
             var backgroundWorker = new BackgroundWorker();
@@ -86,7 +102,7 @@ namespace BRIRETO.Presentation
             {
                 if (_file.Length == 0)
                 {
-                    e.Result = GFL.Resources("errors", 12640);
+                    e.Result = "error|" + GFL.Resources("errors", 12640);
                     return;
                 }
 
@@ -139,13 +155,13 @@ namespace BRIRETO.Presentation
                 }
                 else
                 {
-                    e.Result = GFL.Resources("errors", 12890);
+                    e.Result = "error|" + GFL.Resources("errors", 12890);
                     return;
                 }
 
                 if (nimportAdded == 0 && nimportDuplicate == 0)
                 {
-                    e.Result = GFL.Resources("res", 13064) + fl.Extension.ToUpper() + GFL.Resources("res", 13198);
+                    e.Result = "ok|" + GFL.Resources("res", 13064) + fl.Extension.ToUpper() + GFL.Resources("res", 13198);
                     return;
                 }
 
@@ -167,7 +183,7 @@ namespace BRIRETO.Presentation
             }
             catch (Exception ex)
             {
-                e.Result = GFL.Resources("errors", 13664) + ex + GFL.Resources("errors", 13736);
+                e.Result = "error|" + GFL.Resources("errors", 13664) + ex + GFL.Resources("errors", 13736);
             }
         }
 
@@ -312,11 +328,11 @@ namespace BRIRETO.Presentation
                     if (found == null)
                     {
                         var ttranc = TransactionType.Debit;
-                        if (tr.Amount < 0)
+                        if (tr.Amount > 0)
                             ttranc = TransactionType.Credit;
 
                         var trans = _transactionBll.AddCreditOrDebit(ttranc, account, nac,
-                            Math.Abs(tr.Amount).ToString(), tr.Payee, tr.Date, "", false);
+                            Math.Abs(tr.Amount).ToString(), tr.Payee, tr.Date, tr.Date.ToString("h:mm tt", GFAppInfo.GFCulture), false);
 
                         trans.ImportId = importId;
 
@@ -458,14 +474,14 @@ namespace BRIRETO.Presentation
                         dateTran = DateTime.ParseExact(datestr, "yyyyMMdd", null);
                     }
 
-                    if (trTypeStr.StartsWith("-"))
+                    if (!trTypeStr.StartsWith("-"))
                         trType = TransactionType.Credit;
 
                     trTypeStr = trTypeStr.Replace("-", string.Empty);
                     var value = decimal.Parse(trTypeStr, new System.Globalization.CultureInfo("en-US"));
 
                     var trans = _transactionBll.AddCreditOrDebit(trType, account, nac, value.ToString(), value1,
-                        dateTran, "", false);
+                        dateTran, dateTran.ToString("h:mm tt", GFAppInfo.GFCulture), false);
 
                     trans.ImportId = importId;
                     nimportAdded++;

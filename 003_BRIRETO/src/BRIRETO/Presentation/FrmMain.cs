@@ -2125,7 +2125,7 @@ namespace BRIRETO.Presentation
         protected void btnImport_Click(object sender, EventArgs e)
         {
 
-            FrmImport frm = new FrmImport(_appGlobals);
+            FrmImport frm = new FrmImport(_appGlobals, tabControl.SelectedTab.Tag as Account);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 RefreshTransactions();
