@@ -143,7 +143,7 @@ namespace BRIRETO.Presentation
                     var doc_2B = new XmlDocument();
                     doc_2B.XmlResolver = null;
                     doc_2B.LoadXml(strb.ToString());
-                    var result = doc_2B.SelectNodes("OFX/BANKMSGSRSV1/STMTTRNRS/STMTRS/BANKTRANLIST/STMTTRN");
+                    var result = doc_2B.SelectNodes("//STMTTRN");
                     FakeImportQFXTransactionss(result, account);
 
                     if (nimportAdded > 0)
@@ -286,6 +286,8 @@ namespace BRIRETO.Presentation
                     else
                         strb.AppendLine(line + "</TRNTYPE>");
                 }
+                else if (line.Contains("STMTTRN>"))
+                    strb.AppendLine(line);
             }
 
             strb.AppendLine("</OFX>");
