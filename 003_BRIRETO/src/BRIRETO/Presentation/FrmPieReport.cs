@@ -371,7 +371,7 @@ namespace BRIRETO.Presentation
 
       if (_queryControl.PieMode)
       {
-        reportMaker.Mode = "Chart";
+        reportMaker.Mode = "CHART";
         reportMaker.Transactions = _transactionCollection;
         reportMaker.Period = _resultsControl.Period;
         reportMaker.Categories = _resultsControl.Categories;
@@ -382,7 +382,7 @@ namespace BRIRETO.Presentation
       }
       else
       {
-        reportMaker.Mode = "Summary";
+        reportMaker.Mode = "SUMMARY";
         reportMaker.SummaryCollection = _summaryControl.SummaryCollection;
         reportMaker.Period = _summaryControl.Period;
         reportMaker.Categories = _summaryControl.Categories;
