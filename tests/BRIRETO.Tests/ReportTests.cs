@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using GF.Common.Objects;
+using BRIRETO.BLL;
+using BRIRETO.Localization;
+using BRIRETO.Presentation;
+using BRIRETO.Presentation.Controls;
+using ReportPrinting;
+using Xunit;
+
+namespace BRIRETO.Tests
+{
+	/// <summary>
+	/// The transactions report, the pie chart and the summary, opened as the main window opens them.
+	/// </summary>
+	public class ReportTests
+	{
+		private FrmMain frm;
+		private AppGlobals g;
+		private Category food, car;
+
+		/// <summary>Starts the main window with the given transactions on its account, today.</summary>
+		private void Start(params (TransactionType type, int category, string value, string comments)[] transactions)
+		{
+			frm = Ui.StartMain();
+			g = Ui.Globals(frm);
+			food = g.DataFile.Categories[0];
+			car = g.DataFile.Categories[1];
+			TransactionBLL tbll = new TransactionBLL(g);
+			int minute = 0;
+			foreach (var t in transactions)
+				tbll.AddCreditOrDebit(t.type, g.DataFile.Accounts[0], t.category == 0 ? food : car, t.value, t.comments,
+					DateTime.Today, string.Format("9:{0:00} AM", minute++));
+		}
+
+		private T Open<T>(string handler) where T : Form
+		{
+			Ui.Click(frm, handler);
+			Application.DoEvents();
+			return Application.OpenForms.OfType<T>().Last();
+		}
+
+		private void Close(Form report)
+		{
+			report.Close();
+			Ui.Close(frm);
+		}
+
+		private static string TempFile(string extension)
+		{
+			return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
+		}
+
+		/// <summary>Types the path into a save dialog and presses Save.</summary>
+		private static Action<Form> SaveAs(string path)
+		{
+			return f =>
+			{
+				Ui.Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+				Ui.Controls(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+			};
+		}
+
+		/// <summary>Presses the report's Print button; the print dialog's document is built through its maker, then cancelled.</summary>
+		private static List<ReportSection> Print(Form report)
+		{
+			ReportDocument document = null;
+			using (new DialogHelper(f =>
+			{
+				document = (ReportDocument)((PrintDialog)Ui.Get<CommonDialog>(f, "owner")).Document;
+				document.ReportMaker.MakeDocument(document);
+				DialogHelper.Answer(DialogResult.Cancel)(f);
+			}))
+				Ui.Click(report, "PrintBtn_Click");
+			return ((LinearLayout)document.Body.Single()).Children;
+		}
+
+		private static int TableRows(List<ReportSection> body)
+		{
+			return body.OfType<SectionTable>().Single().Data.Count;
+		}
+
+		[Fact]
+		public void TransactionsReportShowsExportsAndPrintsTheChosenTransactions()
+		{
+			Start((TransactionType.Credit, 0, "5", "first"), (TransactionType.Debit, 0, "2", "second"), (TransactionType.Debit, 1, "7", "car"));
+			FrmTransactionsReport report = Open<FrmTransactionsReport>("btnShowTransactionsReport_Click");
+			TransactionsReportQuery query = Ui.Get<TransactionsReportQuery>(report, "_queryControl");
+			Ui.Get<ListBox>(query, "listAvailableCategories").SelectedItem = food;
+			Ui.Click(query, "pictureExcludeCategory_Click");
+			Ui.Click(report, "QueryBtn_Click");
+
+			Assert.Equal(new[] { "first", "second" }, Ui.Get<List<Transaction>>(report, "_transactionCollection").Select(t => t.Comments));
+			Assert.Equal(Res.numberOfTransactionsMessageManyFormat(2), Ui.Get<Label>(report, "lblNumberOfTransactions").Text);
+
+			string xml = TempFile(".xml"), csv = TempFile(".csv");
+			using (DialogHelper dialogs = new DialogHelper(SaveAs(xml), DialogHelper.Answer(DialogResult.OK), SaveAs(csv), DialogHelper.Answer(DialogResult.OK)))
+			{
+				Ui.Click(report, "ExportBtn_Click");
+				Ui.Click(report, "ExportBtn_Click");
+				Assert.Equal(Res.exportSuccessfulFormat(csv), dialogs.Texts[3]);
+			}
+			XmlDocument exported = new XmlDocument();
+			exported.Load(xml);
+			Assert.Equal(2, exported.DocumentElement.ChildNodes.Count);
+			string[] lines = File.ReadAllLines(csv);
+			Assert.Equal(3, lines.Length);
+			Assert.Contains("second", lines[2]);
+
+			Assert.Equal(2, TableRows(Print(report)));
+			File.Delete(xml);
+			File.Delete(csv);
+			Close(report);
+		}
+
+		[Fact]
+		public void TransactionsReportNeedsACategoryAndAnAccount()
+		{
+			Start((TransactionType.Credit, 0, "5", "first"));
+			FrmTransactionsReport report = Open<FrmTransactionsReport>("btnShowTransactionsReport_Click");
+			TransactionsReportQuery query = Ui.Get<TransactionsReportQuery>(report, "_queryControl");
+			using (DialogHelper dialogs = new DialogHelper(DialogHelper.Answer(DialogResult.OK), DialogHelper.Answer(DialogResult.OK)))
+			{
+				Ui.Click(report, "QueryBtn_Click");
+				Ui.Get<ListBox>(query, "listAvailableCategories").SelectedItem = food;
+				Ui.Click(query, "pictureExcludeCategory_Click");
+				Ui.Click(query, "pictureExcludeAllAccounts_Click");
+				Ui.Click(report, "QueryBtn_Click");
+				Assert.Equal(new[] { Res.exception_at_least_one_category, Res.exception_at_least_one_account }, dialogs.Texts);
+			}
+			Assert.Same(query, Ui.Get<Panel>(report, "panelHolder").Controls[0]);
+			Assert.False(Ui.Get<Button>(report, "PrintBtn").Enabled);
+			Close(report);
+		}
+
+		[Fact]
+		public void PieChartDrawsACategorySliceSavesTheGraphAndPrintsIt()
+		{
+			Start((TransactionType.Credit, 0, "5", "pay"), (TransactionType.Credit, 1, "3", "sold"), (TransactionType.Debit, 0, "2", "spent"));
+			FrmPieReport report = Open<FrmPieReport>("btnPieCharts_Click");
+			PieReportQuery query = Ui.Get<PieReportQuery>(report, "_queryControl");
+			Ui.Get<RadioButton>(query, "rbIncomeBySplit").PerformClick();
+			Ui.Click(report, "QueryBtn_Click");
+			Application.DoEvents();
+
+			PieReportResults results = Ui.Get<PieReportResults>(report, "_resultsControl");
+			Assert.Equal(new[] { 5.0, 3.0 }, results.GraphControl.GraphPane.CurveList.Cast<ZedGraph.PieItem>().Select(s => s.Value));
+			string symbol = g.DataFile.Accounts[0].Currency.Symbol;
+			Assert.Equal(Res.periodBalanceFormat(string.Format("{0}{1:#,##0.00}", symbol, 8m)), results.PeriodBalance);
+
+			string png = TempFile(".png");
+			using (new DialogHelper(SaveAs(png)))
+				Ui.Click(report, "ExportBtn_Click");
+			using (Image image = Image.FromFile(png))
+			{
+				Assert.Equal(ImageFormat.Png, image.RawFormat);
+				Assert.Equal(results.GraphControl.Size, image.Size);
+			}
+
+			Assert.Single(Print(report).OfType<SectionImage>());
+			File.Delete(png);
+			Close(report);
+		}
+
+		[Fact]
+		public void SummaryTotalsEachCategoryAndPrintsThem()
+		{
+			Start((TransactionType.Credit, 0, "5", "pay"), (TransactionType.Credit, 0, "4", "bonus"), (TransactionType.Debit, 1, "3", "spent"));
+			FrmPieReport report = Open<FrmPieReport>("btnPieCharts_Click");
+			PieReportQuery query = Ui.Get<PieReportQuery>(report, "_queryControl");
+			Ui.Get<RadioButton>(query, "rbIncomeAndExpenseBySplit").PerformClick();
+			Ui.Click(report, "QueryBtn_Click");
+
+			SummaryResults summary = Ui.Get<SummaryResults>(report, "_summaryControl");
+			Assert.Same(summary, Ui.Get<Panel>(report, "panelHolder").Controls[0]);
+			SummaryInfo foodSummary = summary.SummaryCollection.Single(s => s.CategoryName == food.Name);
+			Assert.Equal(2, foodSummary.NumberOfTransactions);
+			Assert.Equal(9m, foodSummary.Total);
+			Assert.Equal(0, summary.SummaryCollection.Single(s => s.CategoryName == car.Name).NumberOfTransactions);
+
+			Assert.Equal(summary.SummaryCollection.Count, TableRows(Print(report)));
+			Close(report);
+		}
+	}
+}
