@@ -30,6 +30,7 @@ namespace BRIRETO.Presentation.Controls
         private Label lblAccounts;
         private Label lblTransactionTypes;
         private Label lblPeriodBalance;
+        private Panel panelQuery;
         private ZedGraphControl zedGraph;
 
         public PieReportResults()
@@ -141,25 +142,30 @@ namespace BRIRETO.Presentation.Controls
             this.lblCategories = NewLabel(new Point(130, 20), "");
             this.lblAccounts = NewLabel(new Point(130, 38), "");
             this.lblTransactionTypes = NewLabel(new Point(130, 56), "");
+            this.panelQuery = new Panel();
             this.lblPeriodBalance = new Label();
             this.zedGraph = new ZedGraphControl();
             this.SuspendLayout();
             // 
+            // panelQuery
+            // 
+            this.panelQuery.Controls.AddRange(new Control[] { lblPeriodCaption, lblCategoriesCaption, lblAccountsCaption, lblTransactionTypesCaption,
+                lblPeriod, lblCategories, lblAccounts, lblTransactionTypes });
+            this.panelQuery.Dock = DockStyle.Top;
+            this.panelQuery.Height = 75;
+            // 
             // lblPeriodBalance
             // 
-            this.lblPeriodBalance.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.lblPeriodBalance.Location = new Point(381, 406);
-            this.lblPeriodBalance.Size = new Size(180, 13);
+            this.lblPeriodBalance.Dock = DockStyle.Bottom;
+            this.lblPeriodBalance.Height = 20;
             this.lblPeriodBalance.TextAlign = ContentAlignment.MiddleRight;
             // 
             // zedGraph
             // 
-            this.zedGraph.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.zedGraph.Dock = DockStyle.Fill;
             this.zedGraph.IsEnableZoom = false;
             this.zedGraph.IsShowContextMenu = false;
-            this.zedGraph.Location = new Point(3, 77);
             this.zedGraph.Name = "zedGraph";
-            this.zedGraph.Size = new Size(558, 326);
             this.zedGraph.TabIndex = 0;
             this.zedGraph.GraphPane.Title.Text = "";
             // 
@@ -167,12 +173,10 @@ namespace BRIRETO.Presentation.Controls
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.AddRange(new Control[] { lblPeriodCaption, lblCategoriesCaption, lblAccountsCaption, lblTransactionTypesCaption,
-                lblPeriod, lblCategories, lblAccounts, lblTransactionTypes, lblPeriodBalance, zedGraph });
+            this.Controls.AddRange(new Control[] { zedGraph, panelQuery, lblPeriodBalance });
             this.Name = "PieReportResults";
             this.Size = new Size(564, 426);
             this.ResumeLayout(false);
-            this.PerformLayout();
         }
     }
 }
