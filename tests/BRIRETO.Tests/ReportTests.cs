@@ -57,13 +57,20 @@ namespace BRIRETO.Tests
 			return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
 		}
 
-		/// <summary>Types the path into a save dialog and presses Save.</summary>
+		/// <summary>Types the path into a save dialog and presses Save, a second after it opened:
+		/// Mono's file dialog can hang when answered at once.</summary>
 		private static Action<Form> SaveAs(string path)
 		{
 			return f =>
 			{
-				Ui.Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-				Ui.Controls(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+				Timer wait = new Timer { Interval = 1000 };
+				wait.Tick += (sender, e) =>
+				{
+					wait.Dispose();
+					Ui.Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+					Ui.Controls(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+				};
+				wait.Start();
 			};
 		}
 
