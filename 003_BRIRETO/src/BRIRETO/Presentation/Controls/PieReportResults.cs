@@ -72,7 +72,7 @@ namespace BRIRETO.Presentation.Controls
             toolTip.SetToolTip(lblCategories, lblCategories.Text);
             lblAccounts.Text = string.Join("; ", accounts);
             toolTip.SetToolTip(lblAccounts, lblAccounts.Text);
-            lblTransactionTypes.Text = string.Join("; ", transactionTypes.ConvertAll(TypeToString));
+            lblTransactionTypes.Text = string.Join("; ", transactionTypes.ConvertAll(SummaryResults.TypeToString));
 
             decimal balance = 0;
             Dictionary<Category, decimal> totals = new Dictionary<Category, decimal>();
@@ -100,23 +100,6 @@ namespace BRIRETO.Presentation.Controls
             }
             zedGraph.AxisChange();
             zedGraph.Invalidate();
-        }
-
-        private string TypeToString(TransactionType transactionType)
-        {
-            switch (transactionType)
-            {
-                case TransactionType.Credit:
-                    return Res.credit;
-                case TransactionType.Debit:
-                    return Res.debit;
-                case TransactionType.TransferIn:
-                    return Res.transferInType;
-                case TransactionType.TransferOut:
-                    return Res.transferOutType;
-                default:
-                    return string.Empty;
-            }
         }
 
         protected override void Dispose(bool disposing)

@@ -262,7 +262,7 @@ namespace BRIRETO.Presentation.Controls
             return s.Substring(0, s.Length - 2);
         }
 
-        private String TypeToString(TransactionType transactionType)
+        internal static String TypeToString(TransactionType transactionType)
         {
             switch (transactionType)
             {
