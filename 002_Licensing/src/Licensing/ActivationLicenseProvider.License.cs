@@ -255,20 +255,12 @@ namespace Licensing
 		/// </summary>
 		internal static bool IsLegacyWindows()
 		{
-			OperatingSystem os = Environment.OSVersion;
-			return os.Platform == PlatformID.Win32Windows
-				|| (os.Platform == PlatformID.Win32NT && os.Version.Major == 5 && os.Version.Minor == 1);
+			return LicenseCrypto.LicenseDecryptor.IsLegacyWindows();
 		}
 
 		internal static void ShowMessage(string message)
 		{
-			try
-			{
-				System.Windows.Forms.MessageBox.Show(message);
-			}
-			catch
-			{
-			}
+			LicenseCrypto.LicenseDecryptor.ShowMessage(message);
 		}
 
 		private static string StringUpper(string text)
@@ -283,36 +275,28 @@ namespace Licensing
 		}
 
 		/// <summary>
-		/// A machine code of six segments, one for each identifier the flags select (serial, MAC,
-		/// processor, disk, BIOS, UUID): two bytes of the MD5 of that identifier, or of the code so
-		/// far where the identifier is not used.
+		/// The machine code of six segments, one for each identifier the flags select; the same
+		/// code as LicenseDecryptor.ComputeFingerprint, which reads the identifiers below.
 		/// </summary>
 		internal static string ComputeMachineKey(bool useSerial, bool useMac, bool useProcessor, bool useDisk, bool useBios, bool useUuid)
 		{
-			lock (FingerprintLock)
+			return LicenseCrypto.LicenseDecryptor.ComputeFingerprint(useSerial, useMac, useProcessor, useDisk, useBios, useUuid);
+		}
+
+		/// <summary>
+		/// One machine identifier, by ComputeFingerprint's order: BIOS, serial, MAC, processor,
+		/// disk, UUID. A reader that throws gives an empty identifier.
+		/// </summary>
+		internal static string ReadIdentity(int source)
+		{
+			Func<string>[] sources = { GetBiosInfo, GetDiskSerial, GetUuid, GetProcessorId, GetDiskId, GetSmbiosUuid };
+			try
 			{
-				bool[] use = { useBios, useSerial, useMac, useProcessor, useDisk, useUuid };
-				Func<string>[] sources = { GetBiosInfo, GetDiskSerial, GetUuid, GetProcessorId, GetDiskId, GetSmbiosUuid };
-				MD5 md5 = MD5.Create();
-				string key = "";
-				for (int i = 0; i < use.Length; i++)
-				{
-					string identity = key;
-					if (use[i])
-					{
-						try
-						{
-							identity = sources[i]();
-						}
-						catch
-						{
-							identity = "";
-						}
-					}
-					byte[] hash = md5.ComputeHash(Encoding.Unicode.GetBytes(identity));
-					key += hash[3].ToString("00") + hash[11].ToString("00") + (i < use.Length - 1 ? "-" : "");
-				}
-				return key;
+				return sources[source]() ?? "";
+			}
+			catch
+			{
+				return "";
 			}
 		}
 
@@ -448,6 +432,35 @@ namespace Licensing
 				}
 				return true;
 			}
+		}
+	}
+}
+
+namespace Licensing
+{
+	internal partial class ActivationLicenseProvider
+	{
+		/// <summary>The value of the first length 32-bit digits, lowest first.</summary>
+		internal static BigInteger ToBigInteger(uint[] digits, uint length)
+		{
+			byte[] bytes = new byte[length * 4 + 1];
+			for (int i = 0; i < length; i++)
+			{
+				BitConverter.GetBytes(digits[i]).CopyTo(bytes, i * 4);
+			}
+			return new BigInteger(bytes);
+		}
+
+		/// <summary>The 32-bit digits of a value that is not negative, lowest first; at least one.</summary>
+		internal static uint[] ToDigits(BigInteger value)
+		{
+			byte[] bytes = value.ToByteArray();
+			uint[] digits = new uint[Math.Max(1, (bytes.Length + 3) / 4)];
+			for (int i = 0; i < bytes.Length; i++)
+			{
+				digits[i / 4] |= (uint)bytes[i] << (8 * (i % 4));
+			}
+			return digits;
 		}
 	}
 }

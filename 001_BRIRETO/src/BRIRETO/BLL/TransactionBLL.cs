@@ -597,7 +597,7 @@ namespace BRIRETO.BLL
             StringWriter sw = new StringWriter(sb);
 
             XmlTextWriter xw = new XmlTextWriter(sw);
-            xw.Formatting = Formatting.Indented;
+            xw.Formatting = System.Xml.Formatting.Indented;
 
             foreach (Transaction transaction in transactions)
             {
