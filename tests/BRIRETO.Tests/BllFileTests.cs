@@ -131,13 +131,13 @@ namespace BRIRETO.Tests
 			Assert.False(main.IsPasswordProtected(path));
 		}
 
-		[Fact(Skip = "Fails after integration; open in the issue note")]
+		[Fact]
 		public void UndoAndRedoSwapTheDataFile()
 		{
 			int changes = 0;
 			app.History.HistoryChanged += delegate { changes++; };
 			Transaction salary = Add(TransactionType.credit, "100", 5);
-			Add(TransactionType.debit, "30", 6);
+			Add(TransactionType.debit, "30", 6, "Fuel");
 			transactions.DeleteCreditOrDebit(salary);
 			main.SetPassword("pw");
 			Assert.Equal(4, changes);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -49,7 +50,7 @@ namespace BRIRETO.Tests
 			return Ui.Globals(main).DataFile.Accounts[0];
 		}
 
-		[Fact(Skip = "Fails after integration; open in the issue note")]
+		[Fact]
 		public void ImportQifBooksItsTransactionsMoneyOutAsDebitWithTheBalance()
 		{
 			FrmMain frm = Ui.StartMain();
@@ -63,7 +64,7 @@ namespace BRIRETO.Tests
 
 			Account account = Account(frm);
 			Assert.Equal(new[] { "Salary", "Rent", "Grocer" }, account.Transactions.Select(t => t.Comments));
-			Assert.Equal(new[] { TransactionType.Credit, TransactionType.Debit, TransactionType.Debit }, account.Transactions.Select(t => t.TransactionType));
+			Assert.Equal(new List<TransactionType> { TransactionType.Credit, TransactionType.Debit, TransactionType.Debit }, account.Transactions.Select(t => t.TransactionType));
 			Assert.Equal(new DateTime(2024, 1, 10), account.Transactions[1].TransactionTimeStamp);
 			Assert.Equal(700.00m, new TransactionBLL(Ui.Globals(frm)).GetFinalBalance(account));
 			Ui.Close(frm);

@@ -334,7 +334,7 @@ namespace BRIRETO.Presentation
                             ttranc = TransactionType.Credit;
 
                         var trans = _transactionBll.AddCreditOrDebit(ttranc, account, nac,
-                            Math.Abs(tr.Amount).ToString(), tr.Payee, tr.Date, tr.Date.ToString("h:mm tt", GFAppInfo.GFCulture), false);
+                            Math.Abs(tr.Amount).ToString(), tr.Payee ?? "", tr.Date, tr.Date.ToString("h:mm tt", GFAppInfo.GFCulture), false);
 
                         trans.ImportId = importId;
 
