@@ -93,7 +93,7 @@ namespace BRIRETO.Tests
 			return body.OfType<SectionTable>().Single().Data.Count;
 		}
 
-		[Fact(Skip = "Fails after integration; open in the issue note")]
+		[Fact]
 		public void TransactionsReportShowsExportsAndPrintsTheChosenTransactions()
 		{
 			Start((TransactionType.Credit, 0, "5", "first"), (TransactionType.Debit, 0, "2", "second"), (TransactionType.Debit, 1, "7", "car"));
@@ -126,7 +126,7 @@ namespace BRIRETO.Tests
 			Close(report);
 		}
 
-		[Fact(Skip = "Fails after integration; open in the issue note")]
+		[Fact]
 		public void TransactionsReportNeedsACategoryAndAnAccount()
 		{
 			Start((TransactionType.Credit, 0, "5", "first"));

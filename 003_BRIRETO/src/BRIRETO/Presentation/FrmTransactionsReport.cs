@@ -273,7 +273,7 @@ namespace BRIRETO.Presentation
     {
       SaveFileDialog saveFileDialog = new SaveFileDialog();
       saveFileDialog.DefaultExt = "xml";
-      saveFileDialog.Filter = "XML (*.xml)|*.xml|CSV (*.csv)|*.csv|" + Res.allFiles;
+      saveFileDialog.Filter = "XML (*.xml)|*.xml|CSV (*.csv)|*.csv|" + Res.allFiles + "|*.*";
       saveFileDialog.FileName = Res.transactionsReport;
       if (saveFileDialog.ShowDialog() != DialogResult.OK) return;
 
