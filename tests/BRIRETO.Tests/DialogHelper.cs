@@ -54,11 +54,20 @@ namespace BRIRETO.Tests
 				.Invoke(form, new object[] { form, args ?? EventArgs.Empty });
 		}
 
-		/// <summary>Picks a file in an open/save dialog: types its path and presses the dialog's Open or Save button.</summary>
+		/// <summary>
+		/// Picks a file in an open/save dialog: types its path and presses the dialog's Open or Save button.
+		/// The Mono file dialog hangs if it is answered before it has settled, so it is left about a second first.
+		/// </summary>
 		public static Action<Form> ChooseFile(string path)
 		{
 			return f =>
 			{
+				DateTime settled = DateTime.Now.AddSeconds(1);
+				while (DateTime.Now < settled)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(20);
+				}
 				All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.Text.Length == 0).Text = path;
 				All(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
 			};

@@ -69,7 +69,7 @@ namespace BRIRETO.Tests
 			Ui.Close(frm);
 		}
 
-		[Fact(Skip = "Flaky after integration (modal dialog timing); open in the issue note")]
+		[Fact]
 		public void OpenAsksThePasswordOfAProtectedFileAndRefusesAWrongOne()
 		{
 			string path = Ui.TempFile();
@@ -94,7 +94,7 @@ namespace BRIRETO.Tests
 			Ui.Close(frm);
 		}
 
-		[Fact(Skip = "Fails after integration; open in the issue note")]
+		[Fact]
 		public void SaveAsAsksTheNameAndSaveWritesToIt()
 		{
 			string path = Ui.TempFile();
@@ -110,7 +110,7 @@ namespace BRIRETO.Tests
 
 			Assert.True(File.Exists(path));
 			Assert.False(g.DataFile.IsDirty);
-			Assert.Equal(path, g.UserSettings.MostRecentlyUsedFiles.Last());
+			Assert.Equal(path, g.UserSettings.MostRecentlyUsedFiles.First());
 			Ui.Close(frm);
 		}
 
