@@ -50,7 +50,7 @@ namespace BRIRETO.Tests
 				item.Selected = item.Text == name;
 		}
 
-		[Fact(Skip = "Flaky in the full run (modal dialog timing); open in the issue note")]
+		[Fact]
 		public void ManageCategoriesAddsRenamesAndDeletes()
 		{
 			Transaction carBill = new TransactionBLL(app).AddCreditOrDebit(TransactionType.debit, app.DataFile.Accounts[0],
@@ -191,7 +191,7 @@ namespace BRIRETO.Tests
 			Assert.Equal("secret", app.DataFile.Password);
 		}
 
-		[Fact(Skip = "Fails after integration; open in the issue note")]
+		[Fact]
 		public void SettingsOpenTheMostRecentFileOnTheNextStart()
 		{
 			string file = Ui.TempFile();
@@ -205,7 +205,9 @@ namespace BRIRETO.Tests
 				Ui.Click(frm, "btnSettings_Click");
 
 			AppGlobals next = new AppGlobals();
-			new MainBLL(next).LoadUserSettings();
+			MainBLL nextBLL = new MainBLL(next);
+			nextBLL.LoadUserSettings();
+			nextBLL.SetNewFile();
 			Assert.True(next.UserSettings.OpenMostRecentFileOnStartup);
 			next.UserSettings.FirstTime = false;
 			FrmMain second = new FrmMain(next);
