@@ -27,6 +27,7 @@ namespace BRIRETO.Tests
 		public DialogHelper(params Action<Form>[] steps)
 		{
 			this.steps = new Queue<Action<Form>>(steps);
+			Ui.UseWindowsContext();
 			timer.Tick += OnTick;
 			timer.Start();
 		}
@@ -56,36 +57,30 @@ namespace BRIRETO.Tests
 
 		/// <summary>
 		/// Picks a file in an open/save dialog: types its path and presses the dialog's Open or Save button.
-		/// The Mono file dialog hangs if it is answered before it has settled, so it is left about a second first.
+		/// The Mono file dialog hangs if it is answered before it has settled, so it is left about a second first,
+		/// and until the thread that lists its folder has ended.
 		/// </summary>
 		public static Action<Form> ChooseFile(string path)
 		{
 			return f =>
 			{
+				object dialog = Ui.Get<object>(f, "owner");
+				object folderList = Ui.Get<object>(dialog, "vfs");
 				DateTime settled = DateTime.Now.AddSeconds(1);
-				while (DateTime.Now < settled)
+				while (DateTime.Now < settled || (Ui.Get<System.Threading.Thread>(folderList, "worker")?.IsAlive ?? false))
 				{
 					Application.DoEvents();
 					System.Threading.Thread.Sleep(20);
 				}
-				All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.Text.Length == 0).Text = path;
-				All(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+				Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+				Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
 			};
-		}
-
-		private static IEnumerable<Control> All(Control parent)
-		{
-			foreach (Control c in parent.Controls)
-			{
-				yield return c;
-				foreach (Control child in All(c))
-					yield return child;
-			}
 		}
 
 		private void OnTick(object sender, EventArgs e)
 		{
-			Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !seen.Contains(f));
+			// a window that another thread shows (the licence checks' timers show their messages from their own threads) is not this test's
+			Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.InvokeRequired && !seen.Contains(f));
 			if (form == null)
 				return;
 			seen.Add(form);
@@ -128,6 +123,7 @@ namespace BRIRETO.Tests
 		/// <summary>The start of Program.Main without the message loop; the window is shown.</summary>
 		public static FrmMain StartMain(AppGlobals appGlobals = null, string file = null)
 		{
+			UseWindowsContext();
 			if (appGlobals == null)
 			{
 				appGlobals = new AppGlobals();
@@ -144,6 +140,15 @@ namespace BRIRETO.Tests
 			frm.Show();
 			Application.DoEvents();
 			return frm;
+		}
+
+		/// <summary>
+		/// As under Application.Run, work handed to another thread (a BackgroundWorker's completion)
+		/// comes back to this thread's windows rather than to xunit's context.
+		/// </summary>
+		public static void UseWindowsContext()
+		{
+			System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 		}
 
 		public static AppGlobals Globals(FrmMain frm)
@@ -233,14 +238,5 @@ namespace BRIRETO.Tests
 			};
 		}
 
-		public static IEnumerable<Control> Controls(Control c)
-		{
-			foreach (Control child in c.Controls)
-			{
-				yield return child;
-				foreach (Control grandChild in Controls(child))
-					yield return grandChild;
-			}
-		}
 	}
 }

@@ -57,27 +57,6 @@ namespace BRIRETO.Tests
 			return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
 		}
 
-		/// <summary>Types the path into a save dialog and presses Save, a second after it opened:
-		/// Mono's file dialog can hang when answered at once.</summary>
-		private static Action<Form> SaveAs(string path)
-		{
-			return f =>
-			{
-				Timer wait = new Timer { Interval = 1000 };
-				wait.Tick += (sender, e) =>
-				{
-					ComboBox name = Ui.Controls(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-					Button save = Ui.Controls(f).OfType<Button>().FirstOrDefault(b => b.Text == "Save");
-					if (name == null || save == null)
-						return;
-					wait.Dispose();
-					name.Text = path;
-					save.PerformClick();
-				};
-				wait.Start();
-			};
-		}
-
 		/// <summary>Presses the report's Print button; the print dialog's document is built through its maker, then cancelled.</summary>
 		private static List<ReportSection> Print(Form report)
 		{
@@ -97,7 +76,7 @@ namespace BRIRETO.Tests
 			return body.OfType<SectionTable>().Single().Data.Count;
 		}
 
-		[Fact(Skip = "Flaky in the full run (file dialog timing); open in the issue note")]
+		[Fact]
 		public void TransactionsReportShowsExportsAndPrintsTheChosenTransactions()
 		{
 			Start((TransactionType.Credit, 0, "5", "first"), (TransactionType.Debit, 0, "2", "second"), (TransactionType.Debit, 1, "7", "car"));
@@ -111,7 +90,7 @@ namespace BRIRETO.Tests
 			Assert.Equal(Res.numberOfTransactionsMessageManyFormat(2), Ui.Get<Label>(report, "lblNumberOfTransactions").Text);
 
 			string xml = TempFile(".xml"), csv = TempFile(".csv");
-			using (DialogHelper dialogs = new DialogHelper(SaveAs(xml), DialogHelper.Answer(DialogResult.OK), SaveAs(csv), DialogHelper.Answer(DialogResult.OK)))
+			using (DialogHelper dialogs = new DialogHelper(DialogHelper.ChooseFile(xml), DialogHelper.Answer(DialogResult.OK), DialogHelper.ChooseFile(csv), DialogHelper.Answer(DialogResult.OK)))
 			{
 				Ui.Click(report, "ExportBtn_Click");
 				Ui.Click(report, "ExportBtn_Click");
@@ -166,7 +145,7 @@ namespace BRIRETO.Tests
 			Assert.Equal(Res.periodBalanceFormat(string.Format("{0}{1:#,##0.00}", symbol, 8m)), results.PeriodBalance);
 
 			string png = TempFile(".png");
-			using (new DialogHelper(SaveAs(png)))
+			using (new DialogHelper(DialogHelper.ChooseFile(png)))
 				Ui.Click(report, "ExportBtn_Click");
 			using (Image image = Image.FromFile(png))
 			{
