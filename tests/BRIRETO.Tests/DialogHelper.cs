@@ -58,7 +58,7 @@ namespace BRIRETO.Tests
 		/// <summary>
 		/// Picks a file in an open/save dialog: types its path and presses the dialog's Open or Save button.
 		/// The Mono file dialog hangs if it is answered before it has settled, so it is left about a second first,
-		/// and until the thread that lists its folder has ended.
+		/// and until the thread that lists its folder has ended; a timer waits, as the folder list needs the message loop.
 		/// </summary>
 		public static Action<Form> ChooseFile(string path)
 		{
@@ -67,13 +67,16 @@ namespace BRIRETO.Tests
 				object dialog = Ui.Get<object>(f, "owner");
 				object folderList = Ui.Get<object>(dialog, "vfs");
 				DateTime settled = DateTime.Now.AddSeconds(1);
-				while (DateTime.Now < settled || (Ui.Get<System.Threading.Thread>(folderList, "worker")?.IsAlive ?? false))
+				Timer wait = new Timer { Interval = 100 };
+				wait.Tick += (sender, e) =>
 				{
-					Application.DoEvents();
-					System.Threading.Thread.Sleep(20);
-				}
-				Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-				Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
+					if (DateTime.Now < settled || (Ui.Get<System.Threading.Thread>(folderList, "worker")?.IsAlive ?? false))
+						return;
+					wait.Dispose();
+					Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+					Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
+				};
+				wait.Start();
 			};
 		}
 

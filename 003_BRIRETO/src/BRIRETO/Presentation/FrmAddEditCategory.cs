@@ -93,9 +93,9 @@ namespace BRIRETO.Presentation
             this.txtName.Text = originalName;
             this.Text = (originalName == null) ? Res.addCategory : Res.editCategory;
             if (instances == 0)
-                this.lblUsed.Text = Res.numberOfTransactionsMessageZero;
+                this.lblUsed.Text = String.Format(Res.numberOfTransactionsMessageZero, instances);
             else if (instances == 1)
-                this.lblUsed.Text = Res.numberOfTransactionsMessageOne;
+                this.lblUsed.Text = String.Format(Res.numberOfTransactionsMessageOne, instances);
             else
                 this.lblUsed.Text = Res.numberOfTransactionsMessageManyFormat(instances);
         }
