@@ -240,6 +240,5 @@ namespace BRIRETO.Tests
 				Get<Button>(f, button).PerformClick();
 			};
 		}
-
 	}
 }

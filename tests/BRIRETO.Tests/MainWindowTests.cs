@@ -86,6 +86,7 @@ namespace BRIRETO.Tests
 				Ui.Call(frm, "OpenFile", path);
 				Ui.Pump(() => Ui.Tabs(frm).TabPages.Count == 2);
 				Assert.Equal(Res.errInvalidPassword, d.Texts[1]);
+				Assert.Equal(3, d.Texts.Count);
 			}
 
 			Assert.Equal("Secret", Ui.Tabs(frm).TabPages[1].Text);
