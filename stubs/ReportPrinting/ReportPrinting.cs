@@ -110,7 +110,9 @@ namespace ReportPrinting
 		{
 			if (Image == null)
 				return SizeF.Empty;
-			var size = new SizeF(Image.Width * 100f / Image.HorizontalResolution, Image.Height * 100f / Image.VerticalResolution);
+			// a Bitmap made under Mono has a resolution of 0: take the screen's 96 dpi, as .NET gives it
+			float dpiX = Image.HorizontalResolution > 0f ? Image.HorizontalResolution : 96f, dpiY = Image.VerticalResolution > 0f ? Image.VerticalResolution : 96f;
+			var size = new SizeF(Image.Width * 100f / dpiX, Image.Height * 100f / dpiY);
 			return size.Width > width ? new SizeF(width, size.Height * width / size.Width) : size;
 		}
 
@@ -265,6 +267,12 @@ namespace ReportPrinting
 		{
 			base.OnPrintPage(e);
 			Graphics g = e.Graphics;
+			// hundredths of an inch, set as points scaled: a printer's Graphics under Mono, left in its Display unit,
+			// draws text 100/72 too large and too far from the origin, and drops what then falls outside its layout rectangle;
+			// Mono hands the same Graphics to each page, so the scale is set anew
+			g.PageUnit = GraphicsUnit.Point;
+			g.ResetTransform();
+			g.ScaleTransform(0.72f, 0.72f);
 			RectangleF area = e.MarginBounds;
 			if (PageHeader != null)
 				area = DrawLine(g, PageHeader, area, true);

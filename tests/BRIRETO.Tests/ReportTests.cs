@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using GF.Common.Objects;
@@ -11,7 +14,6 @@ using BRIRETO.BLL;
 using BRIRETO.Localization;
 using BRIRETO.Presentation;
 using BRIRETO.Presentation.Controls;
-using ReportPrinting;
 using Xunit;
 
 namespace BRIRETO.Tests
@@ -57,23 +59,48 @@ namespace BRIRETO.Tests
 			return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
 		}
 
-		/// <summary>Presses the report's Print button; the print dialog's document is built through its maker, then cancelled.</summary>
-		private static List<ReportSection> Print(Form report)
+		/// <summary>
+		/// Presses the report's Print button and, in the print dialog, prints to a PostScript file on the default printer;
+		/// gives back the file and the text of each of its pages (Ghostscript's txtwrite), spaces run together.
+		/// </summary>
+		private static (string postScript, List<string> pages) Print(Form report)
 		{
-			ReportDocument document = null;
+			string ps = TempFile(".ps");
 			using (new DialogHelper(f =>
 			{
-				document = (ReportDocument)((PrintDialog)Ui.Get<CommonDialog>(f, "owner")).Document;
-				document.ReportMaker.MakeDocument(document);
-				DialogHelper.Answer(DialogResult.Cancel)(f);
+				PrinterSettings printer = ((PrintDialog)Ui.Get<CommonDialog>(f, "owner")).Document.PrinterSettings;
+				printer.PrintToFile = true;
+				printer.PrintFileName = ps;
+				DialogHelper.Answer(DialogResult.OK)(f);
 			}))
 				Ui.Click(report, "PrintBtn_Click");
-			return ((LinearLayout)document.Body.Single()).Children;
+			string postScript = File.ReadAllText(ps);
+			int count = int.Parse(Regex.Match(postScript, @"%%Pages: (\d+)").Groups[1].Value);
+			List<string> pages = Enumerable.Range(1, count).Select(page =>
+			{
+				ProcessStartInfo gs = new ProcessStartInfo("gs", string.Format("-q -dNOPAUSE -dBATCH -dSAFER -dFirstPage={0} -dLastPage={0} -sDEVICE=txtwrite -sOutputFile=- \"{1}\"", page, ps))
+					{ UseShellExecute = false, RedirectStandardOutput = true };
+				using (Process process = Process.Start(gs))
+					return Flat(process.StandardOutput.ReadToEnd());
+			}).ToList();
+			File.Delete(ps);
+			return (postScript, pages);
 		}
 
-		private static int TableRows(List<ReportSection> body)
+		private static string Flat(string text)
 		{
-			return body.OfType<SectionTable>().Single().Data.Count;
+			return Regex.Replace(text, @"\s+", " ");
+		}
+
+		/// <summary>Each page has the report's header and footer; the first the query's lines, the last the period balance.</summary>
+		private static void AssertReport(List<string> pages, string period, string categories, string accounts, string types, string balance)
+		{
+			foreach (string page in pages)
+				foreach (string text in new[] { Res.appName + " - " + Res.transactionsReport, Res.page, Res.generatedAtFormat(DateTime.Now.ToLongDateString()), Res.website })
+					Assert.Contains(Flat(text), page);
+			foreach (string line in new[] { Res.report_period + ": " + period, Res.report_categories + ": " + categories, Res.report_account + ": " + accounts, Res.report_transactionTypes + ": " + types })
+				Assert.Contains(Flat(line), pages[0]);
+			Assert.Contains(Flat(balance), pages.Last());
 		}
 
 		[Fact]
@@ -103,7 +130,22 @@ namespace BRIRETO.Tests
 			Assert.Equal(3, lines.Length);
 			Assert.Contains("second", lines[2]);
 
-			Assert.Equal(2, TableRows(Print(report)));
+			TransactionsReportResults results = Ui.Get<TransactionsReportResults>(report, "_resultsControl");
+			List<string> pages = Print(report).pages;
+			AssertReport(pages, results.Period, results.Categories, results.Accounts, results.TransactionTypes, results.PeriodBalance);
+			Assert.Contains(" first ", pages[0]);
+			Assert.Contains(" second ", pages[0]);
+			Assert.DoesNotContain(" car ", pages[0]);
+
+			// a long report goes on over the next pages
+			TransactionBLL tbll = new TransactionBLL(g);
+			for (int i = 0; i < 60; i++)
+				tbll.AddCreditOrDebit(TransactionType.Debit, g.DataFile.Accounts[0], food, "1", "n" + i, DateTime.Today, "10:00 AM");
+			Ui.Click(report, "QueryBtn_Click");
+			pages = Print(report).pages;
+			Assert.True(pages.Count > 1);
+			AssertReport(pages, results.Period, results.Categories, results.Accounts, results.TransactionTypes, results.PeriodBalance);
+			Assert.All(Enumerable.Range(0, 60), i => Assert.Single(pages, page => page.Contains(" n" + i + " ")));
 			File.Delete(xml);
 			File.Delete(csv);
 			Close(report);
@@ -153,7 +195,9 @@ namespace BRIRETO.Tests
 				Assert.Equal(results.GraphControl.Size, image.Size);
 			}
 
-			Assert.Single(Print(report).OfType<SectionImage>());
+			var printed = Print(report);
+			AssertReport(printed.pages, results.Period, results.Categories, results.Accounts, results.TransactionTypes, results.PeriodBalance);
+			Assert.Contains(string.Format("/Width {0} /Height {1}", results.GraphControl.Width, results.GraphControl.Height), Flat(printed.postScript));
 			File.Delete(png);
 			Close(report);
 		}
@@ -174,7 +218,9 @@ namespace BRIRETO.Tests
 			Assert.Equal(9m, foodSummary.Total);
 			Assert.Equal(0, summary.SummaryCollection.Single(s => s.CategoryName == car.Name).NumberOfTransactions);
 
-			Assert.Equal(summary.SummaryCollection.Count, TableRows(Print(report)));
+			List<string> pages = Print(report).pages;
+			AssertReport(pages, summary.Period, summary.Categories, summary.Accounts, summary.TransactionTypes, summary.PeriodBalance);
+			Assert.Contains(string.Format(" {0} 2 {1}{2} ", food.Name, foodSummary.CurrencySymbol, foodSummary.Total), pages[0]);
 			Close(report);
 		}
 	}
