@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using BRIRETO.Localization;
 using BRIRETO.Presentation;
 using BRIRETO.Presentation.Utils;
@@ -30,6 +34,12 @@ namespace BRIRETO.Tests
 			Directory.Delete(folder, true);
 		}
 
+		/// <summary>The notices that a refused licence shows from a timer thread (TrialNotifier).</summary>
+		private static List<Form> Notices()
+		{
+			return Application.OpenForms.Cast<Form>().Where(f => f.InvokeRequired).ToList();
+		}
+
 		[Fact]
 		public void NewMachineRunsTheTrialAndLicenseUtilsCountsItsDays()
 		{
@@ -54,6 +64,39 @@ namespace BRIRETO.Tests
 			utils.LoadLicense();
 			Assert.Equal(LicenseStatus.LICENSE_STATUS.EXPIRED, utils.GetLicenseStatus());
 			Assert.Equal(31, utils.GetExpirationDaysCurrent());
+		}
+
+		[Fact]
+		public void StartAfterTheTrialShowsTheExpiredWindowAndEnds()
+		{
+			new GFAppInfo();
+			ActivationLicenseProvider.State.LastUsageDate = DateTime.Today.AddDays(-31);
+			ActivationLicenseProvider.WriteState(ActivationLicenseProvider.State);
+			string forged = Path.Combine(folder, "forged.license");
+			File.WriteAllText(forged, "<license><name>Somebody</name></license>");
+			string[] shown = null;
+			int notices = Notices().Count;
+			Action<Form> expired = f =>
+			{
+				shown = new[] { "lbLicenseStatus", "lbUser" }.Select(label => ((Label)DialogHelper.Field(f, label)).Text)
+					.Concat(new[] { ((Button)DialogHelper.Field(f, "btOk")).Enabled.ToString() }).ToArray();
+				DialogHelper.Press(f, "btUploadFile_Click");
+				// the notice stays open, as in the other tests: closed from this thread by CheckLicense's
+				// Application.Exit, it would hang Mono's X11 driver
+				Ui.Pump(() => Notices().Count > notices);
+				foreach (Form notice in Notices())
+					notice.FormClosing += (sender, e) => e.Cancel = e.CloseReason == CloseReason.ApplicationExitCall;
+				DialogHelper.Press(f, "btOk_Click");
+			};
+			using (DialogHelper dialogs = new DialogHelper(expired, DialogHelper.ChooseFile(forged), DialogHelper.Answer(DialogResult.OK)))
+			{
+				typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
+				Assert.Equal(Res.licenseIsNotValid, dialogs.Texts.Last());
+			}
+			Application.DoEvents();
+			Assert.Equal(new[] { Res.trialExpired, Res.visitWebsiteToBuy, "False" }, shown);
+			Assert.False(File.Exists(new LicenseUtils().GetLicenseFileName()));
+			Assert.Empty(Application.OpenForms.OfType<FrmMain>());
 		}
 
 		[Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using GF.Common.Objects;
 using BRIRETO.BLL;
@@ -19,7 +20,21 @@ namespace BRIRETO
 			Startup.SplashForm.ShowInstantly();
 
 			AppGlobals appGlobals = new AppGlobals();
-			MainBLL mainBLL = new MainBLL(appGlobals);
+			MainBLL mainBLL;
+			try
+			{
+				mainBLL = new MainBLL(appGlobals);
+			}
+			catch (LicenseException)
+			{
+				// the trial is over: the licence check shows its expired window, where a licence can be imported
+				Startup.SplashForm.Hide();
+				if (!FrmMain.CheckLicense(appGlobals))
+				{
+					return;
+				}
+				mainBLL = new MainBLL(appGlobals);
+			}
 			mainBLL.LoadUserSettings();
 			mainBLL.SetNewFile();
 

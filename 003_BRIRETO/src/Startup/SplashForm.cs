@@ -98,6 +98,7 @@ internal sealed class SplashForm : Form
 		if (fadeTimer.Interval == 1)
 		{
 			e.Cancel = false;
+			Current = null;
 			return;
 		}
 		if (Application.OpenForms.Count > 1)

@@ -107,7 +107,7 @@ namespace BRIRETO.Presentation
             lblStatus.Visible=true;
 
             //check license...
-            CheckLicense();
+            CheckLicense(_appGlobals);
 
             if (_appGlobals.UserSettings.FirstTime)
             {
@@ -188,16 +188,16 @@ namespace BRIRETO.Presentation
         #region License
 
         /// <summary>
-        /// Check license.
+        /// Check license. Returns false when the trial is over and the program ends.
         /// </summary>
-        private void CheckLicense()
+        internal static bool CheckLicense(AppGlobals appGlobals)
         {
             BRIRETO.Presentation.Utils.LicenseUtils licenseUtils = new BRIRETO.Presentation.Utils.LicenseUtils();
             licenseUtils.LoadLicense();
 
             if (licenseUtils.GetLicenseStatus() == LicenseStatus.LICENSE_STATUS.EXPIRED)
             {
-                FrmAboutAndLicense frmLicense = new FrmAboutAndLicense(_appGlobals, nameof(BRIRETO.Presentation.Utils.LicenseUtils.LICENSE_EXPIRED));
+                FrmAboutAndLicense frmLicense = new FrmAboutAndLicense(appGlobals, nameof(BRIRETO.Presentation.Utils.LicenseUtils.LICENSE_EXPIRED));
                 frmLicense.ShowDialog();
                 bool blnExitApp = frmLicense.CloseApp;
                 frmLicense.Dispose();
@@ -205,10 +205,11 @@ namespace BRIRETO.Presentation
                 if (blnExitApp)
                 {
                     Application.Exit();
+                    return false;
                 }
                 else
                 {
-                    return;
+                    return true;
                 }
             }
 
@@ -216,11 +217,12 @@ namespace BRIRETO.Presentation
             {
                 if (licenseUtils.GetExpirationDaysCurrent() > licenseUtils.GetDaysToDisplayLicenseWarning())
                 {
-                    FrmAboutAndLicense frmAbout = new FrmAboutAndLicense(_appGlobals, nameof(BRIRETO.Presentation.Utils.LicenseUtils.LICENSE_ABUSED));
+                    FrmAboutAndLicense frmAbout = new FrmAboutAndLicense(appGlobals, nameof(BRIRETO.Presentation.Utils.LicenseUtils.LICENSE_ABUSED));
                     frmAbout.ShowDialog();
                     frmAbout.Dispose();
                 }
             }
+            return true;
         }
 
         #endregion
