@@ -1,8 +1,13 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BRIRETO.BLL;
 using BRIRETO.Localization;
@@ -234,17 +239,64 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void CheckForUpdatesShowsANewerBuildOrTheError()
 		{
-			using (DialogHelper dialogs = new DialogHelper(DialogHelper.Answer(DialogResult.OK), DialogHelper.Answer(DialogResult.OK)))
+			string folder = Path.Combine(Path.GetTempPath(), "upd" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(folder, "updates"));
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			// the version_URL setting, written into this process's .config and pointed at the stand-in update server
+			string file = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, original = File.ReadAllText(file);
+			Action reload = () =>
 			{
-				Ui.Call(frm, "bw_RunWorkerCompleted_CheckForUpdates", frm,
-					new RunWorkerCompletedEventArgs("NEW_RELEASE=" + (int.Parse(Res.appVersionBuild) + 1), null, false));
-				Ui.Call(frm, "bw_RunWorkerCompleted_CheckForUpdates", frm,
-					new RunWorkerCompletedEventArgs(null, new WebException("no answer"), false));
-				Assert.Equal("Version Check", dialogs.Texts[0]);
-				Assert.StartsWith("An error has occurred while trying to check for new versions: no answer", dialogs.Texts[1]);
+				ConfigurationManager.RefreshSection("appSettings");
+				// Mono's RefreshSection does nothing: its configuration system keeps the file it read in a field
+				object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+				system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(system, null);
+			};
+			Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = file }, ConfigurationUserLevel.None);
+			config.AppSettings.Settings.Add("version_URL", string.Format("http://127.0.0.1:{0}/updates/version.txt", port));
+			config.Save();
+			reload();
+			int build = int.Parse(Res.appVersionBuild);
+			Func<string, string> check = version =>
+			{
+				File.WriteAllText(Path.Combine(folder, "updates", "version.txt"), version);
+				using (DialogHelper dialogs = new DialogHelper(DialogHelper.Answer(DialogResult.OK)))
+				{
+					Ui.Click(frm, "btnCheckForUpdates_Click");
+					Ui.Pump(() => dialogs.Texts.Count > 0);
+					return dialogs.Texts.Single();
+				}
+			};
+			try
+			{
+				using (Process server = Process.Start(new ProcessStartInfo("bash", string.Format("\"{0}\" {1} \"{2}\"", UpdateServer(), port, folder)) { UseShellExecute = false }))
+					try
+					{
+						Ui.Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } });
+						Assert.Equal("Version Check", check("NEW_RELEASE=" + (build + 1)));
+						Assert.Equal("You have the most recent version!", check("NEW_RELEASE=" + build));
+						Assert.Equal("Invalid version number.", check("NEW_RELEASE=abc"));
+					}
+					finally
+					{
+						server.Kill();
+						server.WaitForExit();
+					}
+				Assert.StartsWith("An error has occurred while trying to check for new versions: ", check("NEW_RELEASE=" + (build + 1)));
 			}
-			DoWorkEventArgs work = new DoWorkEventArgs(null);
-			Assert.ThrowsAny<WebException>(() => Ui.Call(frm, "bw_DoWork_CheckForUpdates", frm, work));
+			finally
+			{
+				File.WriteAllText(file, original);
+				reload();
+				Directory.Delete(folder, true);
+			}
+		}
+
+		private static string UpdateServer([CallerFilePath] string source = "")
+		{
+			return Path.Combine(Path.GetDirectoryName(source), "..", "..", "stubs", "UpdateServer", "serve.sh");
 		}
 
 		[Fact]

@@ -11,6 +11,7 @@ using BRIRETO.Localization;
 using BRIRETO.Presentation.Controls;
 using System.Xml;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.Net;
 using System.IO;
@@ -2182,7 +2183,8 @@ namespace BRIRETO.Presentation
         private void bw_DoWork_CheckForUpdates(object sender, DoWorkEventArgs e)
         {
 
-            string uri = Res.version_URL;
+            // the version file's address: the version_URL setting of the program's .config, else the built-in one
+            string uri = ConfigurationManager.AppSettings["version_URL"] ?? Res.version_URL;
 
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(uri);
             req.Timeout = 7000;
