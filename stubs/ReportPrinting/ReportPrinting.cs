@@ -53,9 +53,15 @@ namespace ReportPrinting
 			TableRow = new TextStyle(10f, false);
 		}
 
+		/// <summary>
+		/// The family of the styles that name none. Each FontFamily.GenericSansSerif is a new handle on libgdiplus's one
+		/// shared family, counted without a lock: handles left to the finalizer thread corrupt that count and crash the process.
+		/// </summary>
+		private static readonly FontFamily SansSerif = FontFamily.GenericSansSerif;
+
 		internal Font CreateFont()
 		{
-			return new Font(FontFamily ?? FontFamily.GenericSansSerif, Math.Max(1f, Size + SizeDelta), Bold ? FontStyle.Bold : FontStyle.Regular);
+			return new Font(FontFamily ?? SansSerif, Math.Max(1f, Size + SizeDelta), Bold ? FontStyle.Bold : FontStyle.Regular);
 		}
 
 		internal Brush TextBrush { get { return Brush ?? Brushes.Black; } }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -34,10 +33,51 @@ namespace BRIRETO.Tests
 			Directory.Delete(folder, true);
 		}
 
-		/// <summary>The notices that a refused licence shows from a timer thread (TrialNotifier).</summary>
-		private static List<Form> Notices()
+		/// <summary>
+		/// Runs a test's steps in an application domain of its own, on the trial state in this test's folder, and gives back
+		/// what they report. The notice that a refused licence shows from a timer thread (TrialNotifier) then has that
+		/// domain's own connection to the display, where it takes no events of the windows that the other tests open.
+		/// </summary>
+		private string[] InOwnDomain(CrossAppDomainDelegate steps)
 		{
-			return Application.OpenForms.Cast<Form>().Where(f => f.InvokeRequired).ToList();
+			AppDomain domain = AppDomain.CreateDomain("licence", null, AppDomain.CurrentDomain.SetupInformation);
+			domain.SetData("folder", folder);
+			domain.DoCallBack(steps);
+			return (string[])domain.GetData("report");
+		}
+
+		/// <summary>In a test's own domain: the folder of the trial state, which the licence provider is pointed at.</summary>
+		private static string Folder()
+		{
+			string folder = (string)AppDomain.CurrentDomain.GetData("folder");
+			ActivationLicenseProvider.DataPath = folder;
+			return folder;
+		}
+
+		private static void Report(params object[] values)
+		{
+			AppDomain.CurrentDomain.SetData("report", values.Select(Convert.ToString).ToArray());
+		}
+
+		private static string Validate()
+		{
+			try
+			{
+				new GFAppInfo();
+				return "granted";
+			}
+			catch (LicenseException)
+			{
+				return "refused";
+			}
+		}
+
+		/// <summary>Ends the trial that the stored state counts.</summary>
+		private static void EndTrial()
+		{
+			new GFAppInfo();
+			ActivationLicenseProvider.State.LastUsageDate = DateTime.Today.AddDays(-31);
+			ActivationLicenseProvider.WriteState(ActivationLicenseProvider.State);
 		}
 
 		[Fact]
@@ -55,57 +95,68 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void TrialOverIsRefusedAndReportedExpired()
 		{
-			new GFAppInfo();
-			ActivationLicenseProvider.State.LastUsageDate = DateTime.Today.AddDays(-31);
-			ActivationLicenseProvider.WriteState(ActivationLicenseProvider.State);
+			Assert.Equal(new[] { "refused", "EXPIRED", "31" }, InOwnDomain(TrialOver));
+		}
 
-			Assert.Throws<LicenseException>(() => new GFAppInfo());
+		private static void TrialOver()
+		{
+			Folder();
+			EndTrial();
+			string validated = Validate();
 			LicenseUtils utils = new LicenseUtils();
 			utils.LoadLicense();
-			Assert.Equal(LicenseStatus.LICENSE_STATUS.EXPIRED, utils.GetLicenseStatus());
-			Assert.Equal(31, utils.GetExpirationDaysCurrent());
+			Report(validated, utils.GetLicenseStatus(), utils.GetExpirationDaysCurrent());
 		}
 
 		[Fact]
 		public void StartAfterTheTrialShowsTheExpiredWindowAndEnds()
 		{
-			new GFAppInfo();
-			ActivationLicenseProvider.State.LastUsageDate = DateTime.Today.AddDays(-31);
-			ActivationLicenseProvider.WriteState(ActivationLicenseProvider.State);
+			// the expired window's texts and its OK, still waiting; the import's answer; the licence copy; main windows
+			Assert.Equal(new[] { Res.trialExpired, Res.visitWebsiteToBuy, "False", Res.licenseIsNotValid, "False", "0" },
+				InOwnDomain(StartAfterTheTrial));
+		}
+
+		private static void StartAfterTheTrial()
+		{
+			string folder = Folder();
+			EndTrial();
 			string forged = Path.Combine(folder, "forged.license");
 			File.WriteAllText(forged, "<license><name>Somebody</name></license>");
 			string[] shown = null;
-			int notices = Notices().Count;
 			Action<Form> expired = f =>
 			{
+				Button ok = (Button)DialogHelper.Field(f, "btOk");
 				shown = new[] { "lbLicenseStatus", "lbUser" }.Select(label => ((Label)DialogHelper.Field(f, label)).Text)
-					.Concat(new[] { ((Button)DialogHelper.Field(f, "btOk")).Enabled.ToString() }).ToArray();
+					.Concat(new[] { ok.Enabled.ToString() }).ToArray();
 				DialogHelper.Press(f, "btUploadFile_Click");
-				// the notice stays open, as in the other tests: closed from this thread by CheckLicense's
-				// Application.Exit, it would hang Mono's X11 driver
-				Ui.Pump(() => Notices().Count > notices);
-				foreach (Form notice in Notices())
+				// OK once the wait is over, as a user; the refused licence's notice (another thread's window) stays open:
+				// closed from this thread by CheckLicense's Application.Exit, it would hang Mono's X11 driver
+				Ui.Pump(() => ok.Enabled && Application.OpenForms.Cast<Form>().Any(n => n.InvokeRequired));
+				foreach (Form notice in Application.OpenForms.Cast<Form>().Where(n => n.InvokeRequired).ToList())
 					notice.FormClosing += (sender, e) => e.Cancel = e.CloseReason == CloseReason.ApplicationExitCall;
 				DialogHelper.Press(f, "btOk_Click");
 			};
 			using (DialogHelper dialogs = new DialogHelper(expired, DialogHelper.ChooseFile(forged), DialogHelper.Answer(DialogResult.OK)))
 			{
 				typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
-				Assert.Equal(Res.licenseIsNotValid, dialogs.Texts.Last());
+				Application.DoEvents();
+				Report(shown[0], shown[1], shown[2], dialogs.Texts.Last(), File.Exists(new LicenseUtils().GetLicenseFileName()),
+					Application.OpenForms.OfType<FrmMain>().Count());
 			}
-			Application.DoEvents();
-			Assert.Equal(new[] { Res.trialExpired, Res.visitWebsiteToBuy, "False" }, shown);
-			Assert.False(File.Exists(new LicenseUtils().GetLicenseFileName()));
-			Assert.Empty(Application.OpenForms.OfType<FrmMain>());
 		}
 
 		[Fact]
 		public void StoredStateThatDoesNotDecryptEndsTheTrial()
 		{
+			Assert.Equal(new[] { "refused" }, InOwnDomain(UnreadableState));
+		}
+
+		private static void UnreadableState()
+		{
+			string folder = Folder();
 			new GFAppInfo();
 			File.WriteAllText(Path.Combine(folder, ActivationLicenseProvider.Fingerprint), "AAAA");
-
-			Assert.Throws<LicenseException>(() => new GFAppInfo());
+			Report(Validate());
 		}
 
 		[Fact]
