@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -270,14 +269,32 @@ namespace BRIRETO.Tests
 		}
 
 		[Fact]
-		public void CalculatorLooksForTheSystemCalculator()
+		public void CalculatorStartsTheCalculatorAndTheProgramGoesOn()
 		{
+			// Windows' calculator stands in as Debian's xcalc: Mono starts "\calc.exe" from a folder on PATH (README)
+			string bin = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+			// Mono splits the arguments as a shell does: the quotes keep the backslash
+			foreach (string link in new[] { "calc.exe", "\\calc.exe" })
+				System.Diagnostics.Process.Start("ln", "-s /usr/bin/xcalc '" + bin + "/" + link + "'").WaitForExit();
+			string path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+			int[] before = System.Diagnostics.Process.GetProcesses().Select(p => p.Id).ToArray();
 			FrmMain frm = Ui.StartMain();
+			try
+			{
+				Ui.Click(frm, "btnCalculator_Click");
 
-			Win32Exception ex = Assert.Throws<Win32Exception>(() => Ui.Click(frm, "btnCalculator_Click"));
-
-			Assert.NotNull(ex.Message);
-			Ui.Close(frm);
+				System.Diagnostics.Process calc = System.Diagnostics.Process.GetProcessesByName("xcalc").Single(p => !before.Contains(p.Id));
+				Assert.False(calc.HasExited);
+				Assert.True(frm.Visible && !frm.IsDisposed);
+				calc.Kill();
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+				Directory.Delete(bin, true);
+				Ui.Close(frm);
+			}
 		}
 	}
 }
