@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Xml;
 using BRIRETO.Localization;
 using GF.Common.Objects;
@@ -109,22 +111,25 @@ namespace BRIRETO.Tests
 		public void ExportWritesXmlAndCsv()
 		{
 			Add(TransactionType.credit, "100", 5);
-			Transaction rent = transactions.AddCreditOrDebit(TransactionType.debit, Cash, FindCategory("Home"), "30", "rent, March", new DateTime(2024, 3, 6), "9:00 AM");
+			Transaction rent = transactions.AddCreditOrDebit(TransactionType.debit, Cash, FindCategory("Home"), "30.5", "rent, March", new DateTime(2024, 3, 6), "9:00 AM");
 			List<Transaction> list = new List<Transaction>(Cash.Transactions);
 
 			XmlDocument xml = new XmlDocument();
 			xml.LoadXml(transactions.GetXmlForExport(list));
 			XmlNodeList rows = xml.DocumentElement.SelectNodes(Res.export_Transaction);
 			Assert.Equal(2, rows.Count);
-			Assert.Equal("-30", rows[1].SelectSingleNode(Res.export_Value).InnerText);
+			Assert.Equal("-30.5", rows[1].SelectSingleNode(Res.export_Value).InnerText);
 			Assert.Equal("rent, March", rows[1].SelectSingleNode(Res.export_Comments).InnerText);
 
+			// a culture whose decimal separator is the CSV's comma
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
 			string[] lines = transactions.GetCsvForExport(list).Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 			Assert.Equal(3, lines.Length);
 			Assert.StartsWith(Res.export_TransactionTimeStamp + ",", lines[0]);
 			string[] cells = lines[2].Split(',');
 			Assert.Equal(6, cells.Length);
-			Assert.Equal(new[] { Res.debit, Cash.Name, "Home", "rent  March", "-30" }, cells.Skip(1));
+			Assert.Equal(new[] { Res.debit, Cash.Name, "Home", "rent  March", "-30.5" }, cells.Skip(1));
 		}
 	}
 }

@@ -110,12 +110,11 @@ namespace BRIRETO.BLL
 		{
 			byte[] toBytes = Encoding.UTF8.GetBytes(toSave);
 				
-			FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-			GZipStream gzip = new GZipStream(fs, CompressionMode.Compress);
-			gzip.Write(toBytes, 0, toBytes.Length);
-			
-			gzip.Close();
-			fs.Close();
+			using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+			using (GZipStream gzip = new GZipStream(fs, CompressionMode.Compress))
+			{
+				gzip.Write(toBytes, 0, toBytes.Length);
+			}
 		}
 		
 		public bool IsPasswordProtected(string fileName)
@@ -202,20 +201,21 @@ namespace BRIRETO.BLL
 		
 		private string ReadFile(string fileName)
 		{	
-			Stream fs = File.OpenRead( fileName );
-			byte[] fileBytes = new byte[fs.Length];
-			fs.Read(fileBytes, 0, Convert.ToInt32(fs.Length));
-			MemoryStream inMem = new MemoryStream(fileBytes);
-			
-			GZipStream gzip = new GZipStream(inMem, CompressionMode.Decompress);
-			List<byte> list = new List<byte>();
-			for (int p = gzip.ReadByte(); p != -1; p = gzip.ReadByte())
-				list.Add(Convert.ToByte(p)); 
-			
-			gzip.Close();
-			fs.Close();
-			
-			return Encoding.UTF8.GetString(list.ToArray());
+			using (Stream fs = File.OpenRead( fileName ))
+			{
+				byte[] fileBytes = new byte[fs.Length];
+				fs.Read(fileBytes, 0, Convert.ToInt32(fs.Length));
+				MemoryStream inMem = new MemoryStream(fileBytes);
+				
+				GZipStream gzip = new GZipStream(inMem, CompressionMode.Decompress);
+				List<byte> list = new List<byte>();
+				for (int p = gzip.ReadByte(); p != -1; p = gzip.ReadByte())
+					list.Add(Convert.ToByte(p)); 
+				
+				gzip.Close();
+				
+				return Encoding.UTF8.GetString(list.ToArray());
+			}
 		}
 		
 		public void SetNewFile()
@@ -258,7 +258,7 @@ namespace BRIRETO.BLL
 			
 			string configFileName = String.Format("{0}." + AppGlobals.Version + "." + AppGlobals.BuildNumber + ".configuration", configName);
 			
-			return String.Format(@"{0}\{1}", settingsFolder, configFileName);
+			return Path.Combine(settingsFolder, configFileName);
 		}
 		
 		public void SaveUserSettings()

@@ -664,11 +664,11 @@ namespace BRIRETO.BLL
                     String.Format("{0} {1}",
                         transaction.TransactionTimeStamp.ToShortDateString(),
                         transaction.TransactionTimeStamp.ToShortTimeString()),
-                    GetTransactionTypeText(transaction),
+                    sanitize(GetTransactionTypeText(transaction)),
                     sanitize(transaction.Account.Name),
                     sanitize(transaction.Category.Name),
                     sanitize(transaction.Comments),
-                    value,
+                    value.ToString(CultureInfo.InvariantCulture),
                     Environment.NewLine);
             }
 
@@ -677,7 +677,7 @@ namespace BRIRETO.BLL
 
         private string sanitize(string s)
         {
-            return s.Replace(",", " ");
+            return s.Replace(",", " ").Replace("\r", " ").Replace("\n", " ");
         }
     }
 }
