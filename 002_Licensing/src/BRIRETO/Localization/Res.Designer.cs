@@ -2457,8 +2457,8 @@ namespace BRIRETO.Localization
 		/// <summary>
 		///   Retrieves a formated localized string similar to Category &apos;{0}&apos; already exists!.
 		/// </summary>
-		public static string categoryAlreadyExistsFormat() {
-			return categoryAlreadyExists;
+		public static string categoryAlreadyExistsFormat(object arg0) {
+			return string.Format(resourceCulture, categoryAlreadyExists, arg0);
 		}
 		
 		/// <summary>
@@ -2709,8 +2709,8 @@ namespace BRIRETO.Localization
 		/// <summary>
 		///   Retrieves a formated localized string similar to Do you want to save changes to file &quot;{0}&quot;?.
 		/// </summary>
-		public static string doYouWantToSaveFormat() {
-			return doYouWantToSave;
+		public static string doYouWantToSaveFormat(object arg0) {
+			return string.Format(resourceCulture, doYouWantToSave, arg0);
 		}
 		
 		/// <summary>
@@ -2839,8 +2839,8 @@ namespace BRIRETO.Localization
 		/// <summary>
 		///   Retrieves a formated localized string similar to File &apos;{0}&apos; has been saved..
 		/// </summary>
-		public static string fileSavedFormat() {
-			return fileSaved;
+		public static string fileSavedFormat(object arg0) {
+			return string.Format(resourceCulture, fileSaved, arg0);
 		}
 		
 		/// <summary>
@@ -3203,15 +3203,15 @@ namespace BRIRETO.Localization
 		/// <summary>
 		///   Retrieves a formated localized string similar to {0} transaction.
 		/// </summary>
-		public static string numberOfTransactionsMessageOneFormat() {
-			return numberOfTransactionsMessageOne;
+		public static string numberOfTransactionsMessageOneFormat(object arg0) {
+			return string.Format(resourceCulture, numberOfTransactionsMessageOne, arg0);
 		}
 		
 		/// <summary>
 		///   Retrieves a formated localized string similar to {0} transactions.
 		/// </summary>
-		public static string numberOfTransactionsMessageZeroFormat() {
-			return numberOfTransactionsMessageZero;
+		public static string numberOfTransactionsMessageZeroFormat(object arg0) {
+			return string.Format(resourceCulture, numberOfTransactionsMessageZero, arg0);
 		}
 		
 		/// <summary>
@@ -3736,8 +3736,8 @@ namespace BRIRETO.Localization
 		/// <summary>
 		///   Retrieves a formated localized string similar to Website: {0}.
 		/// </summary>
-		public static string websiteFormat() {
-			return website;
+		public static string websiteFormat(object arg0) {
+			return string.Format(resourceCulture, website, arg0);
 		}
 		
 		/// <summary>
