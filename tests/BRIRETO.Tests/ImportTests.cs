@@ -57,10 +57,15 @@ namespace BRIRETO.Tests
 			Action<Form> chooseAndImport = f =>
 			{
 				Ui.Click(f, "btnOpen_Click");
-				Ui.Click(f, "btnImport_Click");
+				// OK pressed twice: the second press, while the first import runs, starts no other
+				Ui.Get<Button>(f, "btnImport").PerformClick();
+				Ui.Get<Button>(f, "btnImport").PerformClick();
 			};
-			using (new DialogHelper(chooseAndImport, DialogHelper.ChooseFile(Data("bank.qif")), DialogHelper.Answer(DialogResult.OK)))
+			using (DialogHelper dialogs = new DialogHelper(chooseAndImport, DialogHelper.ChooseFile(Data("bank.qif")), DialogHelper.Answer(DialogResult.OK)))
+			{
 				Ui.Click(frm, "btnImport_Click");
+				Assert.Equal(3, dialogs.Texts.Count);
+			}
 
 			Account account = Account(frm);
 			Assert.Equal(new[] { "Salary", "Rent", "Grocer" }, account.Transactions.Select(t => t.Comments));
@@ -99,7 +104,7 @@ namespace BRIRETO.Tests
 			Assert.StartsWith("ok|", Import(frm, Data("statement.ofx")));
 
 			Account account = Account(frm);
-			Assert.Equal(new[] { "CREDIT Refund", "DEBIT Coffee shop Card 1234" }, account.Transactions.Select(t => t.Comments));
+			Assert.Equal(new[] { "CREDIT Refund & rebate", "DEBIT Coffee shop Card 1234" }, account.Transactions.Select(t => t.Comments));
 			Assert.Equal(new[] { 150.00m, 20.00m }, account.Transactions.Select(t => t.Value));
 			Assert.Equal(130.00m, new TransactionBLL(Ui.Globals(frm)).GetFinalBalance(account));
 			Ui.Close(frm);

@@ -19,6 +19,12 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void StartShowsTheNewFileWithItsDefaultAccountCategoriesAndCurrencies()
 		{
+			// the splash as Program shows it and FrmMain.OnShown hides it; a second Hide finds none left to close
+			Startup.SplashForm.ShowInstantly();
+			Startup.SplashForm.Hide();
+			Assert.Null(Startup.SplashForm.Current);
+			Startup.SplashForm.Hide();
+
 			FrmMain frm = Ui.StartMain();
 			AppGlobals g = Ui.Globals(frm);
 

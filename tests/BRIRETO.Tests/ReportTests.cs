@@ -221,6 +221,11 @@ namespace BRIRETO.Tests
 			List<string> pages = Print(report).pages;
 			AssertReport(pages, summary.Period, summary.Categories, summary.Accounts, summary.TransactionTypes, summary.PeriodBalance);
 			Assert.Contains(string.Format(" {0} 2 {1}{2} ", food.Name, foodSummary.CurrencySymbol, foodSummary.Total), pages[0]);
+
+			// no category chosen: an empty list, and no summary line
+			summary.SetInfo(DateTime.Today, DateTime.Today, new List<Category>(), g.DataFile.Accounts, query.TransactionTypes);
+			Assert.Equal(string.Empty, summary.Categories);
+			Assert.Empty(summary.SummaryCollection);
 			Close(report);
 		}
 	}

@@ -235,7 +235,7 @@ namespace BRIRETO.Presentation
             }
             catch (Exception ex)
             {
-                DisplayError("Could not open web browser. " + ex.Message + " Please manually open: ");
+                DisplayError("Could not open web browser. " + ex.Message + " Please manually open: " + lbWebsite.Text);
             }
         }
 

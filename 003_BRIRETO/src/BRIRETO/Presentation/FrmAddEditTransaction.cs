@@ -154,6 +154,7 @@ namespace BRIRETO.Presentation
       process.StartInfo.UseShellExecute = false;
       process.Start();
       process.WaitForInputIdle();
+      process.Dispose();
     }
 
     private void cmbAccount_SelectedIndexChanged(object sender, EventArgs e)

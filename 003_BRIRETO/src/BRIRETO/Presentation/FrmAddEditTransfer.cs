@@ -194,6 +194,7 @@ namespace BRIRETO.Presentation
             calc.StartInfo.UseShellExecute = false;
             calc.Start();
             calc.WaitForInputIdle();
+            calc.Dispose();
         }
         
         #region Events
@@ -319,7 +320,7 @@ namespace BRIRETO.Presentation
                 {
                     DisplayError(ex);
                     if (ex.ErrorKey == "valueInvalid")
-                        _refTextBox.Focus();
+                        _valueTextBox.Focus();
                 }
             }
         }

@@ -64,6 +64,7 @@ namespace BRIRETO.Presentation
             backgroundWorker.DoWork += Import;
             backgroundWorker.RunWorkerCompleted += ImportCompleted;
             var account = cbAccount.SelectedItem as Account;
+            btnImport.Enabled = false;
             backgroundWorker.RunWorkerAsync(new object[] { account });
             Cursor = Cursors.WaitCursor;
         }
@@ -71,6 +72,7 @@ namespace BRIRETO.Presentation
         private void ImportCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Cursor = Cursors.Default;
+            btnImport.Enabled = true;
 
             if (e.Error != null)
             {
@@ -195,7 +197,7 @@ namespace BRIRETO.Presentation
             while ((line = sr.ReadLine()) != null)
             {
                 line = line.Trim();
-                line = line.Replace("&", "&amp;" + Environment.NewLine + "&amp;");
+                line = line.Replace("&", "&amp;");
                 sb.AppendLine(line);
             }
             sr.Close();

@@ -1649,6 +1649,7 @@ namespace BRIRETO.Presentation
             myprocess.StartInfo.UseShellExecute = false;
             myprocess.Start();
             myprocess.WaitForInputIdle();
+            myprocess.Dispose();
 
 
         }
@@ -2161,6 +2162,7 @@ namespace BRIRETO.Presentation
             {
                 RefreshTransactions();
             }
+            frm.Dispose();
 
         }
 

@@ -414,22 +414,22 @@ namespace BRIRETO.Presentation
       {
         System.Drawing.Image img;
         img = _resultsControl.GraphControl.GetImage();
-        if (saveFileDialog.FileName.ToLower().Contains(Ext.bmp))
+        if (saveFileDialog.FileName.ToLower().EndsWith(Ext.bmp))
         {
           img.Save(saveFileDialog.FileName, ImageFormat.Bmp);
           return;
         }
-        if (saveFileDialog.FileName.ToLower().Contains(Ext.png))
+        if (saveFileDialog.FileName.ToLower().EndsWith(Ext.png))
         {
           img.Save(saveFileDialog.FileName, ImageFormat.Png);
           return;
         }
-        if (saveFileDialog.FileName.ToLower().Contains(Ext.jpg))
+        if (saveFileDialog.FileName.ToLower().EndsWith(Ext.jpg))
         {
           img.Save(saveFileDialog.FileName, ImageFormat.Jpeg);
           return;
         }
-        if (saveFileDialog.FileName.ToLower().Contains(Ext.gif)) img.Save(saveFileDialog.FileName, ImageFormat.Gif);
+        if (saveFileDialog.FileName.ToLower().EndsWith(Ext.gif)) img.Save(saveFileDialog.FileName, ImageFormat.Gif);
       }
     }
 
@@ -445,6 +445,7 @@ namespace BRIRETO.Presentation
       calculator.StartInfo.UseShellExecute = false;
       calculator.Start();
       calculator.WaitForInputIdle();
+      calculator.Dispose();
     }
     #endregion
 

@@ -36,6 +36,10 @@ public class FrmSettings : FrmBase
 		{
 			components.Dispose();
 		}
+		if (disposing && toolTip != null)
+		{
+			toolTip.Dispose();
+		}
 		base.Dispose(disposing);
 	}
 

@@ -129,7 +129,7 @@ namespace BRIRETO.Presentation.Controls
       if (!_isOver)
         borderColor = BackColor;
       ControlPaint.DrawBorder(e.Graphics, 
-        e.ClipRectangle, 
+        ClientRectangle, 
         borderColor,
         1, ButtonBorderStyle.Solid,
         borderColor,

@@ -268,6 +268,8 @@ namespace BRIRETO.Presentation.Controls
         {
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing && (toolTip1_ != null))
+                toolTip1_.Dispose();
 
             base.Dispose(disposing);
         }

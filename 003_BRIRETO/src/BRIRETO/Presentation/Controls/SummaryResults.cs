@@ -247,6 +247,8 @@ namespace BRIRETO.Presentation.Controls
             }
             var s = str.ToString();
 
+            if (s.Length < 2)
+                return s;
             return s.Substring(0, s.Length - 2);
         }
 
@@ -259,6 +261,8 @@ namespace BRIRETO.Presentation.Controls
             }
             var s = str.ToString();
 
+            if (s.Length < 2)
+                return s;
             return s.Substring(0, s.Length - 2);
         }
 

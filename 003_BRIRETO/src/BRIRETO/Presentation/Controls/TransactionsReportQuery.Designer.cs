@@ -95,7 +95,7 @@ namespace BRIRETO.Presentation.Controls
             this.pictureIncludeCategory.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.pictureIncludeCategory.TabIndex = 6;
             this.pictureIncludeCategory.TabStop = false;
-            this.pictureIncludeCategory.TooltipText = "Incluir todas as categorias";
+            this.pictureIncludeCategory.TooltipText = "Excluir todas as categorias";
             this.pictureIncludeCategory.Click += new System.EventHandler(this.pictureIncludeCategory_Click);
             // 
             // pictureExcludeCategory
@@ -107,7 +107,7 @@ namespace BRIRETO.Presentation.Controls
             this.pictureExcludeCategory.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.pictureExcludeCategory.TabIndex = 5;
             this.pictureExcludeCategory.TabStop = false;
-            this.pictureExcludeCategory.TooltipText = "Excluir todas as categorias";
+            this.pictureExcludeCategory.TooltipText = "Incluir todas as categorias";
             this.pictureExcludeCategory.Click += new System.EventHandler(this.pictureExcludeCategory_Click);
             // 
             // labelSelectedCategories
