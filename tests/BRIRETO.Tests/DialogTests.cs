@@ -258,10 +258,18 @@ namespace BRIRETO.Tests
 			config.Save();
 			reload();
 			int build = int.Parse(Res.appVersionBuild);
+			string[] versions = null;
 			Func<string, string> check = version =>
 			{
 				File.WriteAllText(Path.Combine(folder, "updates", "version.txt"), version);
-				using (DialogHelper dialogs = new DialogHelper(DialogHelper.Answer(DialogResult.OK)))
+				Action<Form> answer = f =>
+				{
+					// the latest build beside the current version's caption and value
+					if (f is FrmCheckUpdates)
+						versions = new[] { "lblVersionCaption", "lblCurrentVersion", "lblCurVersionValue" }.Select(l => Ui.Get<Label>(f, l).Text).ToArray();
+					DialogHelper.Answer(DialogResult.OK)(f);
+				};
+				using (DialogHelper dialogs = new DialogHelper(answer))
 				{
 					Ui.Click(frm, "btnCheckForUpdates_Click");
 					Ui.Pump(() => dialogs.Texts.Count > 0);
@@ -275,6 +283,7 @@ namespace BRIRETO.Tests
 					{
 						Ui.Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } });
 						Assert.Equal("Version Check", check("NEW_RELEASE=" + (build + 1)));
+						Assert.Equal(new[] { (build + 1).ToString(), "Current Version Is: ", AppGlobals.VERSION.ToString() }, versions);
 						Assert.Equal("You have the most recent version!", check("NEW_RELEASE=" + build));
 						Assert.Equal("Invalid version number.", check("NEW_RELEASE=abc"));
 					}

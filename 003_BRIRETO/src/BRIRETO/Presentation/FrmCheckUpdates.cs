@@ -33,9 +33,8 @@ namespace BRIRETO.Presentation
             this.ShowInTaskbar = false;
             this._appGlobals = appGlobals;
 
-            lblVersionCaption.Text = lblCurrentVersion.Text;
-            lblCurrentVersion.Text = AppGlobals.VERSION.ToString();
-            lblCurVersionValue.Text = latestVersion;
+            lblVersionCaption.Text = latestVersion;
+            lblCurVersionValue.Text = AppGlobals.VERSION.ToString();
         }
 
 	    #endregion Constructors
