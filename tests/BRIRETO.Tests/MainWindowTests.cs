@@ -71,6 +71,17 @@ namespace BRIRETO.Tests
 
 			Assert.Equal("Savings", Ui.Tabs(frm).TabPages[1].Text);
 			Assert.Equal(path + " - " + Res.appName, frm.Text);
+
+			// a file that is no data file: an error, and the open file stays
+			string text = Ui.TempFile();
+			File.WriteAllText(text, "not a data file");
+			using (DialogHelper d = new DialogHelper(DialogHelper.ChooseFile(text)))
+			{
+				Ui.Click(frm, "btnOpen_Click");
+				Assert.Equal(2, d.Texts.Count);
+			}
+			Assert.Equal(path + " - " + Res.appName, frm.Text);
+			File.Delete(text);
 			Ui.Close(frm);
 		}
 

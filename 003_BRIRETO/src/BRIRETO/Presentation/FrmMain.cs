@@ -764,7 +764,19 @@ namespace BRIRETO.Presentation
             XmlDocument doc = null;
             string strPassword = null;
 
-            if (mainBLL.IsPasswordProtected(strFileName))
+            bool blnProtected;
+            try
+            {
+                blnProtected = mainBLL.IsPasswordProtected(strFileName);
+            }
+            catch (Exception ex)
+            {
+                //not a data file: no gzip, or no data file's XML in it
+                DisplayError(ex.Message);
+                return;
+            }
+
+            if (blnProtected)
             {
                 bool blnAskPassword = true;
                 FrmEnterPassword frm = null;
