@@ -18,7 +18,7 @@ namespace BRIRETO.BLL
 	{
 		private AccountBLL accountBLL;
 		private CategoryBLL categoryBLL;
-		private TransactionBLL transactionTransferBLL;
+		private TransactionBLL transactionBLL;
 		private CurrencyBLL currencyBLL;
 		
 		
@@ -29,7 +29,7 @@ namespace BRIRETO.BLL
 			
 			this.accountBLL = new AccountBLL(appGlobals);
 			this.categoryBLL = new CategoryBLL(appGlobals);
-			this.transactionTransferBLL = new TransactionBLL(appGlobals);
+			this.transactionBLL = new TransactionBLL(appGlobals);
 			this.currencyBLL = new CurrencyBLL(appGlobals);
 		}
 		
@@ -164,8 +164,8 @@ namespace BRIRETO.BLL
 			// calculate balances
 			foreach( Account acc in AppGlobals.DataFile.Accounts )
 			{
-				transactionTransferBLL.SortTransactions(acc.Transactions);
-				transactionTransferBLL.CalculateBalances(acc.Transactions, 0);
+				transactionBLL.SortTransactions(acc.Transactions);
+				transactionBLL.CalculateBalances(acc.Transactions, 0);
 			}
 			
 			this.AppGlobals.DataFile.IsDirty = false;
