@@ -399,7 +399,7 @@ namespace BRIRETO.BLL
 
 		public string GetNextUndoAction()
 		{
-			DataFileMemento undoInfo = this.AppGlobals.History.PeekUndo() as DataFileMemento;
+			DataFileMemento undoInfo = this.AppGlobals.History.PeekUndo();
 			if (undoInfo != null)
 				return undoInfo.ActionName;
 			
@@ -408,7 +408,7 @@ namespace BRIRETO.BLL
 		
 		public string GetNextRedoAction()
 		{
-			DataFileMemento redoInfo = this.AppGlobals.History.PeekRedo() as DataFileMemento;
+			DataFileMemento redoInfo = this.AppGlobals.History.PeekRedo();
 			if (redoInfo != null)
 				return redoInfo.ActionName;
 			
