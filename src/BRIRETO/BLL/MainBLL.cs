@@ -144,8 +144,7 @@ namespace BRIRETO.BLL
 				}
 				catch( Exception ex ) 
 				{
-					GFException gfex = new GFException(Res.errInvalidPassword, ex);
-					throw gfex;
+					throw new GFException(Res.errInvalidPassword, ex);
 				}
 			}
 
