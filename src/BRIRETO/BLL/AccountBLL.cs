@@ -36,8 +36,7 @@ namespace BRIRETO.BLL {
 
       accountName = accountName.Trim();
       if (accountName.Length == 0) {
-        var ex = new GFException(GFErrors.AccountNameIsEmpty);
-        throw ex;
+        throw new GFException(GFErrors.AccountNameIsEmpty);
       }
 
       var existingAccount = this.FindAccountByName(accountName);
@@ -78,8 +77,7 @@ namespace BRIRETO.BLL {
 
       // check if new account name is empty
       if (newName.Length == 0) {
-        var ex = new GFException(GFErrors.AccountNameIsEmpty);
-        throw ex;
+        throw new GFException(GFErrors.AccountNameIsEmpty);
       }
 
       this.AppGlobals.SaveHistory(Res.undoText_EditAccount);
