@@ -411,11 +411,11 @@ namespace BRIRETO.BLL
 
                 transaction = account.Transactions[account.Transactions.Count - 1];
 
-                DateTime firstDayPreviousMonth = DateUtils.GetFirstDayOfMonth(transaction.TransactionTimeStamp);
+                DateTime firstDayThisMonth = DateUtils.GetFirstDayOfMonth(transaction.TransactionTimeStamp);
                 DateTime lastDayThisMonth = DateUtils.GetLastDayOfMonth(transaction.TransactionTimeStamp);
 
                 Transaction transactionStart = new Transaction();
-                transactionStart.TransactionTimeStamp = firstDayPreviousMonth;
+                transactionStart.TransactionTimeStamp = firstDayThisMonth;
                 Transaction transactionEnd = new Transaction();
                 transactionEnd.TransactionTimeStamp = lastDayThisMonth;
 
