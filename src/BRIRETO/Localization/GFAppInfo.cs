@@ -6,7 +6,6 @@ using System.Management;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Globalization;
-using System.ComponentModel;
 namespace BRIRETO.Localization
 
 {
