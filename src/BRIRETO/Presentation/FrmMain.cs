@@ -1778,8 +1778,8 @@ namespace BRIRETO.Presentation
 
             if (_appGlobals.History.CanUndo)
             {
-                TabPage page1 = tabControl.SelectedTab;
-                Account account = page1.Tag as Account;
+                TabPage page = tabControl.SelectedTab;
+                Account account = page.Tag as Account;
                 Guid? idAccount = account.Id;
 
                 _appGlobals.History.Undo();
@@ -1816,8 +1816,8 @@ namespace BRIRETO.Presentation
 
             if (_appGlobals.History.CanRedo)
             {
-                TabPage page1 = tabControl.SelectedTab;
-                Account account = page1.Tag as Account;
+                TabPage page = tabControl.SelectedTab;
+                Account account = page.Tag as Account;
                 Guid? idAccount = account.Id;
 
                 _appGlobals.History.Redo();
