@@ -628,8 +628,8 @@ namespace BRIRETO.Presentation
 
             lblBeforeThisPeriod.Text = strText;
 
-            decimal endOfMonth = transactionBLL.GetFinalBalance(account);
-            lblEndOfPeriod.Text = string.Format("{0}{1}", account.Currency.Symbol, endOfMonth);
+            decimal finalBalance = transactionBLL.GetFinalBalance(account);
+            lblEndOfPeriod.Text = string.Format("{0}{1}", account.Currency.Symbol, finalBalance);
 
             decimal calculatedCurrent = transactionBLL.GetCurrentBalance(account);
 
