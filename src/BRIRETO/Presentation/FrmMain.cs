@@ -2230,10 +2230,10 @@ namespace BRIRETO.Presentation
 
                 string strBuild = strVer.Replace("NEW_RELEASE=", string.Empty);
 
-                int intTemp = 0;
+                int intLatestBuild = 0;
 
                 
-                if (!int.TryParse(strBuild, out intTemp))
+                if (!int.TryParse(strBuild, out intLatestBuild))
                 {
                     DisplayError("Invalid version number.");
                     return;
@@ -2241,7 +2241,7 @@ namespace BRIRETO.Presentation
 
                 //we are on an older build
                 //This method assumes you have some format of decimal version numbers
-                if (int.Parse(Res.appVersionBuild) < intTemp)
+                if (int.Parse(Res.appVersionBuild) < intLatestBuild)
                 {
                     FrmCheckUpdates frm = new FrmCheckUpdates(_appGlobals, strBuild);
                     frm.ShowDialog();
