@@ -96,15 +96,15 @@ namespace BRIRETO.Presentation.Controls
 
         public void RefreshNavigationView(NavigationMode mode, Account selectedAccount)
         {
-            bool caption_ = mode_ != mode;
+            bool modeChanged = mode_ != mode;
 
-            if (startDate_ == DateTime.MinValue || caption_)
+            if (startDate_ == DateTime.MinValue || modeChanged)
                 startDate_ = DateTime.Now;
 
             mode_ = mode;
             account_ = selectedAccount;
 
-            if (caption_)
+            if (modeChanged)
             {
                 if (toolTip1_ == null)
                 {
@@ -159,7 +159,7 @@ namespace BRIRETO.Presentation.Controls
 
             Recalculate(startDate_);
             refreshText();
-            if (caption_)
+            if (modeChanged)
                 fireNavigationChanged();
         }
 
