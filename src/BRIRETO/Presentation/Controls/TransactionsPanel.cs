@@ -31,7 +31,7 @@ namespace BRIRETO.Presentation.Controls
         private TransactionBLL transactionBLL;
 
         private EventHandler<GenericEventArgs<Transaction>> onTransactionEdit;
-        private bool mustSaveColumnSizes;
+        private bool firstLoad;
 
         protected override void Dispose(bool disposing)
         {
@@ -170,7 +170,7 @@ namespace BRIRETO.Presentation.Controls
 
         public TransactionsPanel() 
         {
-            this.mustSaveColumnSizes = true;
+            this.firstLoad = true;
             InitializeComponent();
 
             this.olvTransactions.UseOverlays = false;
@@ -225,7 +225,7 @@ namespace BRIRETO.Presentation.Controls
         {
             setupColumns();
 
-            this.mustSaveColumnSizes = false;
+            this.firstLoad = false;
             this.olvTransactions.EmptyListMsg = Res.noTransactionsFormat(startDate, endDate);
 
             this.olvTransactions.SetObjects(transactions);
@@ -273,7 +273,7 @@ namespace BRIRETO.Presentation.Controls
 
         void olvTransactions_ColumnWidthChanged(object sender, ColumnWidthChangedEventArgs e)
         {
-            if (mustSaveColumnSizes == false)
+            if (firstLoad == false)
             {
                 var colKey = null as string;
                 var width = 0;
