@@ -345,16 +345,14 @@ namespace BRIRETO.Presentation.Controls
         {
             Transaction transaction = (Transaction)modelObject;
             
-            string transactionType = transactionBLL.GetTransactionTypeText(transaction);
-            return transactionType;
+            return transactionBLL.GetTransactionTypeText(transaction);
         }
 
         public Object colCategory_AspectGetter(Object modelObject)
         {
             Transaction transaction = (Transaction)modelObject;
             
-            string category = transaction.Category.Name;
-            return category;
+            return transaction.Category.Name;
         }
 
         public Object colComments_AspectGetter(Object modelObject)
