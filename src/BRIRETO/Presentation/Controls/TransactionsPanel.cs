@@ -275,7 +275,7 @@ namespace BRIRETO.Presentation.Controls
         {
             if (firstLoad == false)
             {
-                var colKey = null as string;
+                string colKey = null;
                 var width = 0;
 
                 switch(e.ColumnIndex)
