@@ -329,7 +329,7 @@ namespace BRIRETO.Presentation.Controls
             this.pictureBox3.Refresh();
             this.pictureBox2.Refresh();
         }
-        private void rbIncomeOrSummaryMode_CheckedChanged(object sender, EventArgs e)
+        private void rbPieMode_CheckedChanged(object sender, EventArgs e)
         {
             AppGlobals.UserSettings.LastSelectedPieOrSummaryMode = FormText.pieMode;
         }
@@ -553,7 +553,7 @@ namespace BRIRETO.Presentation.Controls
             this.rbIncomeBySplit.TabStop = true;
             this.rbIncomeBySplit.Text = ProcessMemoryAccessor.ReadEmbeddedString(10886);
             this.rbIncomeBySplit.UseVisualStyleBackColor = true;
-            this.rbIncomeBySplit.Click += new EventHandler(this.rbIncomeOrSummaryMode_CheckedChanged);
+            this.rbIncomeBySplit.Click += new EventHandler(this.rbPieMode_CheckedChanged);
             // 
             // dtTo
             // 
