@@ -126,8 +126,7 @@ namespace BRIRETO.Presentation.Controls
         {
             get
             {
-                List<TransactionType> TransTypes = null;
-                TransTypes = new List<TransactionType>();
+                List<TransactionType> TransTypes = new List<TransactionType>();
                 if (rbIncomeOnly.Checked)
                 {
                     TransTypes.Add(TransactionType.Income);
