@@ -209,9 +209,9 @@ namespace BRIRETO.Presentation.Controls
         }
         private void BoxCategories_DoubleClick(object sender, EventArgs e)
         {
-            foreach (GF.Common.Objects.Category categoryCategories in listBoxCategories.SelectedItems)
-                if (!lbCategoriesIncluded.Items.Contains(categoryCategories))
-                    lbCategoriesIncluded.Items.Add(categoryCategories);
+            foreach (GF.Common.Objects.Category category in listBoxCategories.SelectedItems)
+                if (!lbCategoriesIncluded.Items.Contains(category))
+                    lbCategoriesIncluded.Items.Add(category);
 
             InitializeCategories(false);
         }
@@ -228,9 +228,9 @@ namespace BRIRETO.Presentation.Controls
         }
         private void btnAddAllCategory_Click(object sender, EventArgs e)
         {
-            foreach (GF.Common.Objects.Category categoryCategories in listBoxCategories.Items)
-                if (!lbCategoriesIncluded.Items.Contains(categoryCategories))
-                    lbCategoriesIncluded.Items.Add(categoryCategories);
+            foreach (GF.Common.Objects.Category category in listBoxCategories.Items)
+                if (!lbCategoriesIncluded.Items.Contains(category))
+                    lbCategoriesIncluded.Items.Add(category);
 
             InitializeCategories(false);
         }
