@@ -226,12 +226,11 @@ namespace BRIRETO.Presentation.Controls
                 totaltotal += summaryDictionary[key].Total;
             }
 
-            var resultsSummaries = summaryList;
-            resultsSummaries.Sort(delegate(SummaryInfo summary1, SummaryInfo summary2) { return summary1.CategoryName.CompareTo(summary2.CategoryName); });
+            summaryList.Sort(delegate(SummaryInfo summary1, SummaryInfo summary2) { return summary1.CategoryName.CompareTo(summary2.CategoryName); });
 
-            summaryArr = resultsSummaries;
+            summaryArr = summaryList;
 
-            SetSummaryList(resultsSummaries, transactionTypes);
+            SetSummaryList(summaryList, transactionTypes);
 
             labelPeriodBalance.Text = Res.periodBalanceFormat(string.Format("{0}{1:#,##0.00}", symbol, totaltotal));
         }
