@@ -110,7 +110,7 @@ namespace BRIRETO.Tests
 			FrmTransactionsReport report = Open<FrmTransactionsReport>("btnShowTransactionsReport_Click");
 			TransactionsReportQuery query = Ui.Get<TransactionsReportQuery>(report, "_queryControl");
 			Ui.Get<ListBox>(query, "listAvailableCategories").SelectedItem = food;
-			Ui.Click(query, "pictureExcludeCategory_Click");
+			Ui.Click(query, "pictureIncludeCategory_Click");
 			Ui.Click(report, "QueryBtn_Click");
 
 			Assert.Equal(new[] { "first", "second" }, Ui.Get<List<Transaction>>(report, "_transactionCollection").Select(t => t.Comments));
@@ -161,7 +161,7 @@ namespace BRIRETO.Tests
 			{
 				Ui.Click(report, "QueryBtn_Click");
 				Ui.Get<ListBox>(query, "listAvailableCategories").SelectedItem = food;
-				Ui.Click(query, "pictureExcludeCategory_Click");
+				Ui.Click(query, "pictureIncludeCategory_Click");
 				Ui.Click(query, "pictureExcludeAllAccounts_Click");
 				Ui.Click(report, "QueryBtn_Click");
 				Assert.Equal(new[] { Res.exception_at_least_one_category, Res.exception_at_least_one_account }, dialogs.Texts);

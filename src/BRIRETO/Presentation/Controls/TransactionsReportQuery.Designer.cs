@@ -29,8 +29,8 @@ namespace BRIRETO.Presentation.Controls
         private void InitializeComponent()
         {
             this.groupCategories = new System.Windows.Forms.GroupBox();
-            this.pictureIncludeCategory = new GFPictureBox();
             this.pictureExcludeCategory = new GFPictureBox();
+            this.pictureIncludeCategory = new GFPictureBox();
             this.labelSelectedCategories = new System.Windows.Forms.Label();
             this.listSelectedCategories = new System.Windows.Forms.ListBox();
             this.labelAvailableCategories = new System.Windows.Forms.Label();
@@ -57,8 +57,8 @@ namespace BRIRETO.Presentation.Controls
             this.chkTransfer = new System.Windows.Forms.CheckBox();
             this.chkCredit = new System.Windows.Forms.CheckBox();
             this.groupCategories.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureIncludeCategory)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureExcludeCategory)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureIncludeCategory)).BeginInit();
             this.groupDates.SuspendLayout();
             this.groupAccounts.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureExcludeAllAccounts)).BeginInit();
@@ -73,8 +73,8 @@ namespace BRIRETO.Presentation.Controls
             this.groupCategories.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupCategories.Controls.Add(this.pictureIncludeCategory);
             this.groupCategories.Controls.Add(this.pictureExcludeCategory);
+            this.groupCategories.Controls.Add(this.pictureIncludeCategory);
             this.groupCategories.Controls.Add(this.labelSelectedCategories);
             this.groupCategories.Controls.Add(this.listSelectedCategories);
             this.groupCategories.Controls.Add(this.labelAvailableCategories);
@@ -86,29 +86,29 @@ namespace BRIRETO.Presentation.Controls
             this.groupCategories.TabStop = false;
             this.groupCategories.Text = "Categorias";
             // 
-            // pictureIncludeCategory
-            // 
-            this.pictureIncludeCategory.Image = global::BRIRETO.Presentation.Properties.Resources.arrow_remove;
-            this.pictureIncludeCategory.Location = new System.Drawing.Point(271, 100);
-            this.pictureIncludeCategory.Name = "pictureIncludeCategory";
-            this.pictureIncludeCategory.Size = new System.Drawing.Size(38, 18);
-            this.pictureIncludeCategory.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-            this.pictureIncludeCategory.TabIndex = 6;
-            this.pictureIncludeCategory.TabStop = false;
-            this.pictureIncludeCategory.TooltipText = "Excluir todas as categorias";
-            this.pictureIncludeCategory.Click += new System.EventHandler(this.pictureIncludeCategory_Click);
-            // 
             // pictureExcludeCategory
             // 
-            this.pictureExcludeCategory.Image = global::BRIRETO.Presentation.Properties.Resources.arrow_add;
-            this.pictureExcludeCategory.Location = new System.Drawing.Point(271, 65);
+            this.pictureExcludeCategory.Image = global::BRIRETO.Presentation.Properties.Resources.arrow_remove;
+            this.pictureExcludeCategory.Location = new System.Drawing.Point(271, 100);
             this.pictureExcludeCategory.Name = "pictureExcludeCategory";
             this.pictureExcludeCategory.Size = new System.Drawing.Size(38, 18);
             this.pictureExcludeCategory.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-            this.pictureExcludeCategory.TabIndex = 5;
+            this.pictureExcludeCategory.TabIndex = 6;
             this.pictureExcludeCategory.TabStop = false;
-            this.pictureExcludeCategory.TooltipText = "Incluir todas as categorias";
+            this.pictureExcludeCategory.TooltipText = "Excluir todas as categorias";
             this.pictureExcludeCategory.Click += new System.EventHandler(this.pictureExcludeCategory_Click);
+            // 
+            // pictureIncludeCategory
+            // 
+            this.pictureIncludeCategory.Image = global::BRIRETO.Presentation.Properties.Resources.arrow_add;
+            this.pictureIncludeCategory.Location = new System.Drawing.Point(271, 65);
+            this.pictureIncludeCategory.Name = "pictureIncludeCategory";
+            this.pictureIncludeCategory.Size = new System.Drawing.Size(38, 18);
+            this.pictureIncludeCategory.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.pictureIncludeCategory.TabIndex = 5;
+            this.pictureIncludeCategory.TabStop = false;
+            this.pictureIncludeCategory.TooltipText = "Incluir todas as categorias";
+            this.pictureIncludeCategory.Click += new System.EventHandler(this.pictureIncludeCategory_Click);
             // 
             // labelSelectedCategories
             // 
@@ -407,8 +407,8 @@ namespace BRIRETO.Presentation.Controls
             this.Size = new System.Drawing.Size(582, 512);
             this.groupCategories.ResumeLayout(false);
             this.groupCategories.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureIncludeCategory)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureExcludeCategory)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureIncludeCategory)).EndInit();
             this.groupDates.ResumeLayout(false);
             this.groupDates.PerformLayout();
             this.groupAccounts.ResumeLayout(false);
@@ -447,8 +447,8 @@ namespace BRIRETO.Presentation.Controls
         private System.Windows.Forms.CheckBox chkReceivable;
         private System.Windows.Forms.CheckBox chkTransfer;
         private System.Windows.Forms.CheckBox chkCredit;
-        private GFPictureBox pictureIncludeCategory;
         private GFPictureBox pictureExcludeCategory;
+        private GFPictureBox pictureIncludeCategory;
         private GFPictureBox pictureIncludeAccount;
         private GFPictureBox pictureExcludeAccount;
         private GFPictureBox pictureExcludeAllAccounts;

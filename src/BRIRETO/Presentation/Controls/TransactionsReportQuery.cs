@@ -102,7 +102,7 @@ namespace BRIRETO.Presentation.Controls
             }
         }
 
-        private void pictureExcludeCategory_Click(object sender, EventArgs e)
+        private void pictureIncludeCategory_Click(object sender, EventArgs e)
         {
             foreach (Category category in listAvailableCategories.SelectedItems)
             {
@@ -113,7 +113,7 @@ namespace BRIRETO.Presentation.Controls
             LoadCategories();
         }
 
-        private void pictureIncludeCategory_Click(object sender, EventArgs e)
+        private void pictureExcludeCategory_Click(object sender, EventArgs e)
         {
             List<Category> selectedItems = new List<Category>();
 
@@ -274,12 +274,12 @@ namespace BRIRETO.Presentation.Controls
 
         private void listAvailableCategories_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            pictureExcludeCategory_Click(sender, new EventArgs());
+            pictureIncludeCategory_Click(sender, new EventArgs());
         }
 
         private void listSelectedCategories_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            pictureIncludeCategory_Click(sender, new EventArgs());
+            pictureExcludeCategory_Click(sender, new EventArgs());
         }
 
         private void listAvailableAccounts_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -293,8 +293,8 @@ namespace BRIRETO.Presentation.Controls
         }
         public void RefreshImages()
         {
-            pictureExcludeCategory.Refresh();
             pictureIncludeCategory.Refresh();
+            pictureExcludeCategory.Refresh();
 
             pictureIncludeAccount.Refresh();
             pictureExcludeAccount.Refresh();
