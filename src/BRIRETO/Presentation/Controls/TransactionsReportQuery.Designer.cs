@@ -54,7 +54,7 @@ namespace BRIRETO.Presentation.Controls
             this.groupTransactionTypes = new System.Windows.Forms.GroupBox();
             this.chkPayable = new System.Windows.Forms.CheckBox();
             this.chkReceivable = new System.Windows.Forms.CheckBox();
-            this.chkTransfer = new System.Windows.Forms.CheckBox();
+            this.chkDebit = new System.Windows.Forms.CheckBox();
             this.chkCredit = new System.Windows.Forms.CheckBox();
             this.groupCategories.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureExcludeCategory)).BeginInit();
@@ -334,7 +334,7 @@ namespace BRIRETO.Presentation.Controls
             | System.Windows.Forms.AnchorStyles.Right)));
             this.groupTransactionTypes.Controls.Add(this.chkPayable);
             this.groupTransactionTypes.Controls.Add(this.chkReceivable);
-            this.groupTransactionTypes.Controls.Add(this.chkTransfer);
+            this.groupTransactionTypes.Controls.Add(this.chkDebit);
             this.groupTransactionTypes.Controls.Add(this.chkCredit);
             this.groupTransactionTypes.Location = new System.Drawing.Point(3, 244);
             this.groupTransactionTypes.Name = "groupTransactionTypes";
@@ -369,18 +369,18 @@ namespace BRIRETO.Presentation.Controls
             this.chkReceivable.UseVisualStyleBackColor = true;
             this.chkReceivable.Click += new System.EventHandler(this.chkReceivable_Click);
             // 
-            // chkTransfer
+            // chkDebit
             // 
-            this.chkTransfer.AutoSize = true;
-            this.chkTransfer.Checked = true;
-            this.chkTransfer.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.chkTransfer.Location = new System.Drawing.Point(15, 42);
-            this.chkTransfer.Name = "chkTransfer";
-            this.chkTransfer.Size = new System.Drawing.Size(59, 17);
-            this.chkTransfer.TabIndex = 1;
-            this.chkTransfer.Text = "Débito";
-            this.chkTransfer.UseVisualStyleBackColor = true;
-            this.chkTransfer.Click += new System.EventHandler(this.chkTransfer_Click);
+            this.chkDebit.AutoSize = true;
+            this.chkDebit.Checked = true;
+            this.chkDebit.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkDebit.Location = new System.Drawing.Point(15, 42);
+            this.chkDebit.Name = "chkDebit";
+            this.chkDebit.Size = new System.Drawing.Size(59, 17);
+            this.chkDebit.TabIndex = 1;
+            this.chkDebit.Text = "Débito";
+            this.chkDebit.UseVisualStyleBackColor = true;
+            this.chkDebit.Click += new System.EventHandler(this.chkDebit_Click);
             // 
             // chkCredit
             // 
@@ -445,7 +445,7 @@ namespace BRIRETO.Presentation.Controls
         private System.Windows.Forms.GroupBox groupTransactionTypes;
         private System.Windows.Forms.CheckBox chkPayable;
         private System.Windows.Forms.CheckBox chkReceivable;
-        private System.Windows.Forms.CheckBox chkTransfer;
+        private System.Windows.Forms.CheckBox chkDebit;
         private System.Windows.Forms.CheckBox chkCredit;
         private GFPictureBox pictureExcludeCategory;
         private GFPictureBox pictureIncludeCategory;

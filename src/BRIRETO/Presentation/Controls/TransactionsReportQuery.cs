@@ -63,7 +63,7 @@ namespace BRIRETO.Presentation.Controls
                 List<TransactionType> transactionTypes = new List<TransactionType>();
 
                 if (chkCredit.Checked) transactionTypes.Add(TransactionType.Receipt);
-                if (chkTransfer.Checked) transactionTypes.Add(TransactionType.Expense);
+                if (chkDebit.Checked) transactionTypes.Add(TransactionType.Expense);
                 if (chkReceivable.Checked) transactionTypes.Add(TransactionType.ReceivableDebt);
                 if (chkPayable.Checked) transactionTypes.Add(TransactionType.PayableDebt);
 
@@ -226,14 +226,14 @@ namespace BRIRETO.Presentation.Controls
             }
         }
 
-        private void chkTransfer_Click(object sender, EventArgs e)
+        private void chkDebit_Click(object sender, EventArgs e)
         {
             int numTypes = VerifyTransactionTypes();
 
             if (numTypes == 0)
             {
                 MessageBox.Show(BRIRETO.Localization.Res.selectAtLeastOneTransactionType, BRIRETO.Localization.Res.appName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                chkTransfer.Checked = true;
+                chkDebit.Checked = true;
             }
         }
 
@@ -267,7 +267,7 @@ namespace BRIRETO.Presentation.Controls
             if (chkCredit.Checked) numTypes++;
             if (chkPayable.Checked) numTypes++;
             if (chkReceivable.Checked) numTypes++;
-            if (chkTransfer.Checked) numTypes++;
+            if (chkDebit.Checked) numTypes++;
 
             return numTypes;
         }
