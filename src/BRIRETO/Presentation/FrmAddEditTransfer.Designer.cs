@@ -30,7 +30,7 @@ namespace BRIRETO.Presentation
             this._inAccountLabel = new System.Windows.Forms.Label();
             this._dateTimePicker = new System.Windows.Forms.DateTimePicker();
             this._dateLabel = new System.Windows.Forms.Label();
-            this._refLabel = new System.Windows.Forms.Label();
+            this._timeLabel = new System.Windows.Forms.Label();
             this._noteLabel = new System.Windows.Forms.Label();
             this._cancelButton = new System.Windows.Forms.Button();
             this._saveButton = new System.Windows.Forms.Button();
@@ -53,7 +53,7 @@ namespace BRIRETO.Presentation
             this._rValueTextBox = new System.Windows.Forms.Sample.DecimalTextBox();
             this._rValueCurrLabel = new System.Windows.Forms.Label();
             this._noteTextBox = new System.Windows.Forms.TextBox();
-            this._refTextBox = new System.Windows.Forms.MaskedTextBox();
+            this._timeTextBox = new System.Windows.Forms.MaskedTextBox();
             this._categoryGroupBox.SuspendLayout();
             this._accountsGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._transferPictureBox)).BeginInit();
@@ -112,13 +112,13 @@ namespace BRIRETO.Presentation
             this._dateLabel.Size = new System.Drawing.Size(33, 13);
             this._dateLabel.TabIndex = 0;
             // 
-            // _refLabel
+            // _timeLabel
             // 
-            this._refLabel.AutoSize = true;
-            this._refLabel.Location = new System.Drawing.Point(278, 29);
-            this._refLabel.Name = "_refLabel";
-            this._refLabel.Size = new System.Drawing.Size(33, 13);
-            this._refLabel.TabIndex = 2;
+            this._timeLabel.AutoSize = true;
+            this._timeLabel.Location = new System.Drawing.Point(278, 29);
+            this._timeLabel.Name = "_timeLabel";
+            this._timeLabel.Size = new System.Drawing.Size(33, 13);
+            this._timeLabel.TabIndex = 2;
             // 
             // _noteLabel
             // 
@@ -281,10 +281,10 @@ namespace BRIRETO.Presentation
             // 
             // _dateGroupBox
             // 
-            this._dateGroupBox.Controls.Add(this._refTextBox);
+            this._dateGroupBox.Controls.Add(this._timeTextBox);
             this._dateGroupBox.Controls.Add(this._dateTimePicker);
             this._dateGroupBox.Controls.Add(this._dateLabel);
-            this._dateGroupBox.Controls.Add(this._refLabel);
+            this._dateGroupBox.Controls.Add(this._timeLabel);
             this._dateGroupBox.Location = new System.Drawing.Point(15, 122);
             this._dateGroupBox.Name = "_dateGroupBox";
             this._dateGroupBox.Size = new System.Drawing.Size(433, 61);
@@ -343,13 +343,13 @@ namespace BRIRETO.Presentation
             this._noteTextBox.Size = new System.Drawing.Size(282, 75);
             this._noteTextBox.TabIndex = 8;
             // 
-            // _refTextBox
+            // _timeTextBox
             // 
-            this._refTextBox.Culture = new System.Globalization.CultureInfo("");
-            this._refTextBox.Location = new System.Drawing.Point(317, 24);
-            this._refTextBox.Name = "_refTextBox";
-            this._refTextBox.Size = new System.Drawing.Size(37, 20);
-            this._refTextBox.TabIndex = 3;
+            this._timeTextBox.Culture = new System.Globalization.CultureInfo("");
+            this._timeTextBox.Location = new System.Drawing.Point(317, 24);
+            this._timeTextBox.Name = "_timeTextBox";
+            this._timeTextBox.Size = new System.Drawing.Size(37, 20);
+            this._timeTextBox.TabIndex = 3;
             // 
             // FrmAddEditTransfer
             // 
@@ -388,7 +388,7 @@ namespace BRIRETO.Presentation
         private System.Windows.Forms.Label _inAccountLabel;
         private System.Windows.Forms.DateTimePicker _dateTimePicker;
         private System.Windows.Forms.Label _dateLabel;
-        private System.Windows.Forms.Label _refLabel;
+        private System.Windows.Forms.Label _timeLabel;
         private System.Windows.Forms.Label _noteLabel;
         private System.Windows.Forms.Button _cancelButton;
         private System.Windows.Forms.Button _saveButton;
@@ -411,6 +411,6 @@ namespace BRIRETO.Presentation
         private System.Windows.Forms.Label _rValueCurrLabel;
         private System.Windows.Forms.Label _transferLabel;
         private System.Windows.Forms.PictureBox _transferPictureBox;
-        private System.Windows.Forms.MaskedTextBox _refTextBox;
+        private System.Windows.Forms.MaskedTextBox _timeTextBox;
     }
 }

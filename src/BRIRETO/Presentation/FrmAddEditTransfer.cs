@@ -57,7 +57,7 @@ namespace BRIRETO.Presentation
             _outAccountLabel.Text = Res.transferInType;
             _categoryLabel.Text = Res.category;
             _dateLabel.Text = Res.date;
-            _refLabel.Text = Res.time;
+            _timeLabel.Text = Res.time;
             _valueLabel.Text = Res.value;
             _rValueLabel.Text = Res.value;
             _noteLabel.Text = Res.comments;
@@ -68,7 +68,7 @@ namespace BRIRETO.Presentation
             DateTime when = (transfer == null) ? appGlobals.UserSettings.LastDateUsed : _transferOutTran.TransactionTimeStamp;
             _dateTimePicker.Value = when;
             // TransactionBLL reads the time as "h:mm tt" in the invariant culture
-            _refTextBox.Text = when.ToString("h:mm tt", GFAppInfo.GFCulture);
+            _timeTextBox.Text = when.ToString("h:mm tt", GFAppInfo.GFCulture);
             if (transfer != null)
             {
                 // an edit keeps both accounts
@@ -309,10 +309,10 @@ namespace BRIRETO.Presentation
                             MessageBox.Show(Res.ErrCantSaveOutAccountNull, Res.appName, MessageBoxButtons.OK,MessageBoxIcon.Warning);
                             return;
                         }
-                        _transferOutTran = _transactionBLL.AddTranfer(inAccount, outAccount, category, _dateTimePicker.Value, _refTextBox.Text, _valueTextBox.Text, _rValueTextBox.Text, _noteTextBox.Text);
+                        _transferOutTran = _transactionBLL.AddTranfer(inAccount, outAccount, category, _dateTimePicker.Value, _timeTextBox.Text, _valueTextBox.Text, _rValueTextBox.Text, _noteTextBox.Text);
                     }
                     else
-                        _transferOutTran = _transactionBLL.UpdateTranfer(TransferOut, category, _dateTimePicker.Value, _refTextBox.Text, _valueTextBox.Text, _rValueTextBox.Text, _noteTextBox.Text);
+                        _transferOutTran = _transactionBLL.UpdateTranfer(TransferOut, category, _dateTimePicker.Value, _timeTextBox.Text, _valueTextBox.Text, _rValueTextBox.Text, _noteTextBox.Text);
                     DialogResult = DialogResult.OK;
                     this.Close();
                 }
