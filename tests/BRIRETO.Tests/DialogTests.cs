@@ -138,7 +138,7 @@ namespace BRIRETO.Tests
 			}
 			Assert.Equal("secret", app.DataFile.Password);
 
-			using (new DialogHelper(Ui.Fill("btnCancel", "txtCurrentPassword", "secret", "txtNewPwd", "other", "txtConfirm", "other"),
+			using (new DialogHelper(Ui.Fill("btnOk", "txtCurrentPassword", "secret", "txtNewPwd", "other", "txtConfirm", "other"),
 				DialogHelper.Answer(DialogResult.Yes), DialogHelper.Answer(DialogResult.OK)))
 				Ui.Click(frm, "OnChangePassword");
 			Assert.Equal("other", app.DataFile.Password);
@@ -152,7 +152,7 @@ namespace BRIRETO.Tests
 			Assert.Equal("other", app.DataFile.Password);
 			File.Delete(file);
 
-			using (DialogHelper dialogs = new DialogHelper(Ui.Fill("btnCancel", "txtCurrentPassword", "other"), DialogHelper.Answer(DialogResult.OK)))
+			using (DialogHelper dialogs = new DialogHelper(Ui.Fill("btnOk", "txtCurrentPassword", "other"), DialogHelper.Answer(DialogResult.OK)))
 			{
 				Ui.Click(frm, "OnChangePassword");
 				Assert.Equal(Res.passwordRemovedSuccessfully, dialogs.Texts[1]);

@@ -16,8 +16,8 @@ namespace BRIRETO.Presentation
         private TextBox txtNewPwd;
         private Label lblConfirm;
         private Label lblNewPwd;
-        private Button btnOk;
         private Button btnCancel;
+        private Button btnOk;
         private Label lblMoneyWellVaultsHint;
         private TextBox txtCurrentPassword;
         private Label lblCurrentPassword;
@@ -42,8 +42,8 @@ namespace BRIRETO.Presentation
             txtNewPwd = new TextBox();
             lblConfirm = new Label();
             lblNewPwd = new Label();
-            btnOk = new Button();
             btnCancel = new Button();
+            btnOk = new Button();
             gbxSetPassword2.SuspendLayout();
             SuspendLayout();
             // 
@@ -123,41 +123,41 @@ namespace BRIRETO.Presentation
             lblNewPwd.TabIndex = 2;
             lblNewPwd.Text = Res.newPassword;
             // 
-            // btnOk
-            // 
-            btnOk.DialogResult = DialogResult.Cancel;
-            btnOk.Image = Resources.cancel;
-            btnOk.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            btnOk.Location = new System.Drawing.Point(313, 169);
-            btnOk.Name = "btnOk";
-            btnOk.Size = new System.Drawing.Size(75, 23);
-            btnOk.TabIndex = 2;
-            btnOk.Text = Res.cancel;
-            btnOk.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            btnOk.UseVisualStyleBackColor = true;
-            // 
             // btnCancel
             // 
-            btnCancel.Image = Resources.ok;
+            btnCancel.DialogResult = DialogResult.Cancel;
+            btnCancel.Image = Resources.cancel;
             btnCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            btnCancel.Location = new System.Drawing.Point(232, 169);
+            btnCancel.Location = new System.Drawing.Point(313, 169);
             btnCancel.Name = "btnCancel";
             btnCancel.Size = new System.Drawing.Size(75, 23);
-            btnCancel.TabIndex = 1;
-            btnCancel.Text = Res.ok;
+            btnCancel.TabIndex = 2;
+            btnCancel.Text = Res.cancel;
+            btnCancel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             btnCancel.UseVisualStyleBackColor = true;
-            btnCancel.Click += new EventHandler(btnOk_Click);
+            // 
+            // btnOk
+            // 
+            btnOk.Image = Resources.ok;
+            btnOk.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            btnOk.Location = new System.Drawing.Point(232, 169);
+            btnOk.Name = "btnOk";
+            btnOk.Size = new System.Drawing.Size(75, 23);
+            btnOk.TabIndex = 1;
+            btnOk.Text = Res.ok;
+            btnOk.UseVisualStyleBackColor = true;
+            btnOk.Click += new EventHandler(btnOk_Click);
             // 
             // FrmChangeOrRemovePassword
             // 
-            AcceptButton = btnCancel;
+            AcceptButton = btnOk;
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
-            CancelButton = btnOk;
+            CancelButton = btnCancel;
             ClientSize = new System.Drawing.Size(400, 198);
-            Controls.Add(btnOk);
-            Controls.Add(gbxSetPassword2);
             Controls.Add(btnCancel);
+            Controls.Add(gbxSetPassword2);
+            Controls.Add(btnOk);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             MinimizeBox = false;
