@@ -142,10 +142,10 @@ namespace BRIRETO.Presentation
 
                     var strb = ReadQFX(sb);
 
-                    var doc_2B = new XmlDocument();
-                    doc_2B.XmlResolver = null;
-                    doc_2B.LoadXml(strb.ToString());
-                    var result = doc_2B.SelectNodes("//STMTTRN");
+                    var doc = new XmlDocument();
+                    doc.XmlResolver = null;
+                    doc.LoadXml(strb.ToString());
+                    var result = doc.SelectNodes("//STMTTRN");
                     FakeImportQFXTransactionss(result, account);
 
                     if (nimportAdded > 0)
