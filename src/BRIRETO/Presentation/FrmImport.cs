@@ -449,22 +449,22 @@ namespace BRIRETO.Presentation
                     var datenode = tr.SelectSingleNode("DTPOSTED");
                     var amountnode = tr.SelectSingleNode("TRNAMT");
                     var memonode = tr.SelectSingleNode("MEMO");
-                    var sum = tr.SelectSingleNode("TRNTYPE");
+                    var typenode = tr.SelectSingleNode("TRNTYPE");
                     var namenode = tr.SelectSingleNode("NAME");
 
-                    var value1 = string.Empty;
-                    if (sum != null)
-                        value1 = value1 + sum.InnerText + " ";
+                    var comments = string.Empty;
+                    if (typenode != null)
+                        comments = comments + typenode.InnerText + " ";
                     if (namenode != null)
-                        value1 = value1 + namenode.InnerText + " ";
+                        comments = comments + namenode.InnerText + " ";
                     if (memonode != null)
-                        value1 = value1 + memonode.InnerText + " ";
-                    value1 = value1.Trim();
+                        comments = comments + memonode.InnerText + " ";
+                    comments = comments.Trim();
 
-                    var trTypeStr = "";
+                    var amountStr = "";
                     if (amountnode != null)
                     {
-                        trTypeStr = amountnode.InnerText.Replace("[-5:CDT]", string.Empty);
+                        amountStr = amountnode.InnerText.Replace("[-5:CDT]", string.Empty);
                     }
 
                     var datestr = DateTime.Now.ToString("dd/MM/yyyy");
@@ -478,13 +478,13 @@ namespace BRIRETO.Presentation
                         dateTran = DateTime.ParseExact(datestr, "yyyyMMdd", null);
                     }
 
-                    if (!trTypeStr.StartsWith("-"))
+                    if (!amountStr.StartsWith("-"))
                         trType = TransactionType.Credit;
 
-                    trTypeStr = trTypeStr.Replace("-", string.Empty);
-                    var value = decimal.Parse(trTypeStr, new System.Globalization.CultureInfo("en-US"));
+                    amountStr = amountStr.Replace("-", string.Empty);
+                    var value = decimal.Parse(amountStr, new System.Globalization.CultureInfo("en-US"));
 
-                    var trans = _transactionBll.AddCreditOrDebit(trType, account, nac, value.ToString(), value1,
+                    var trans = _transactionBll.AddCreditOrDebit(trType, account, nac, value.ToString(), comments,
                         dateTran, dateTran.ToString("h:mm tt", GFAppInfo.GFCulture), false);
 
                     trans.ImportId = importId;
