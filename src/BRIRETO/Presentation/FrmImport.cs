@@ -331,11 +331,11 @@ namespace BRIRETO.Presentation
 
                     if (found == null)
                     {
-                        var ttranc = TransactionType.Debit;
+                        var trType = TransactionType.Debit;
                         if (tr.Amount > 0)
-                            ttranc = TransactionType.Credit;
+                            trType = TransactionType.Credit;
 
-                        var trans = _transactionBll.AddCreditOrDebit(ttranc, account, nac,
+                        var trans = _transactionBll.AddCreditOrDebit(trType, account, nac,
                             Math.Abs(tr.Amount).ToString(), tr.Payee ?? "", tr.Date, tr.Date.ToString("h:mm tt", GFAppInfo.GFCulture), false);
 
                         trans.ImportId = importId;
