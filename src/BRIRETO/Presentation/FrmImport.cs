@@ -413,19 +413,19 @@ namespace BRIRETO.Presentation
             var fitid = tr.SelectSingleNode("FITID");
             var memo = tr.SelectSingleNode("MEMO");
 
-            var value1 = "";
+            var nameText = "";
             if (name != null)
-                value1 = name.InnerText;
+                nameText = name.InnerText;
 
-            var value2 = "";
+            var fitidText = "";
             if (fitid != null)
-                value2 = fitid.InnerText;
+                fitidText = fitid.InnerText;
 
-            var value3 = "";
+            var memoText = "";
             if (memo != null)
-                value3 = memo.InnerText;
+                memoText = memo.InnerText;
 
-            var key = value1 + value2 + value3;
+            var key = nameText + fitidText + memoText;
 
             return GetMd5Sum(key);
         }
