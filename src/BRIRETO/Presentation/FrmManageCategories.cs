@@ -218,14 +218,14 @@ namespace BRIRETO.Presentation
                 ListViewItem item = this.lvCategories.SelectedItems[0];
                 oldName = item.Text;
                 instances = int.Parse(item.SubItems[1].Text);
-                FrmAddEditCategory category1 = new FrmAddEditCategory(this._appGlobals, this.lCategories, oldName, instances);
-                if (category1.ShowDialog() == DialogResult.OK)
+                FrmAddEditCategory frmAddEditCategory = new FrmAddEditCategory(this._appGlobals, this.lCategories, oldName, instances);
+                if (frmAddEditCategory.ShowDialog() == DialogResult.OK)
                 {
-                    item.Text = category1.CategoryName;
-                    (item.Tag as Category).Name = category1.CategoryName;
+                    item.Text = frmAddEditCategory.CategoryName;
+                    (item.Tag as Category).Name = frmAddEditCategory.CategoryName;
                     this.modified = true;
                 }
-                category1.Dispose();
+                frmAddEditCategory.Dispose();
             }
             else
             {
@@ -235,11 +235,11 @@ namespace BRIRETO.Presentation
 
         private void bAdd_Click(object sender, EventArgs e)
         {
-            FrmAddEditCategory category1 = new FrmAddEditCategory(base._appGlobals, this.lCategories, null, 0);
-            if (category1.ShowDialog() == DialogResult.OK)
+            FrmAddEditCategory frmAddEditCategory = new FrmAddEditCategory(base._appGlobals, this.lCategories, null, 0);
+            if (frmAddEditCategory.ShowDialog() == DialogResult.OK)
             {
                 Category item = new Category();
-                item.Name = category1.CategoryName;
+                item.Name = frmAddEditCategory.CategoryName;
                 item.LastUpdate = DateTime.Now;
                 ListViewItem item2 = new ListViewItem(item.Name);
                 item2.SubItems.Add(item.Transactions.Count.ToString());
@@ -250,7 +250,7 @@ namespace BRIRETO.Presentation
                 item2.EnsureVisible();
                 this.modified = true;
             }
-            category1.Dispose();
+            frmAddEditCategory.Dispose();
         }
 
         private void bDelete_Click(object sender, EventArgs e)
