@@ -238,16 +238,16 @@ namespace BRIRETO.Presentation
             FrmAddEditCategory frmAddEditCategory = new FrmAddEditCategory(base._appGlobals, this.lCategories, null, 0);
             if (frmAddEditCategory.ShowDialog() == DialogResult.OK)
             {
-                Category item = new Category();
-                item.Name = frmAddEditCategory.CategoryName;
-                item.LastUpdate = DateTime.Now;
-                ListViewItem item2 = new ListViewItem(item.Name);
-                item2.SubItems.Add(item.Transactions.Count.ToString());
-                item2.Tag = item;
-                this.lvCategories.Items.Add(item2);
-                this.lCategories.Add(item);
-                item2.Selected = true;
-                item2.EnsureVisible();
+                Category category = new Category();
+                category.Name = frmAddEditCategory.CategoryName;
+                category.LastUpdate = DateTime.Now;
+                ListViewItem item = new ListViewItem(category.Name);
+                item.SubItems.Add(category.Transactions.Count.ToString());
+                item.Tag = category;
+                this.lvCategories.Items.Add(item);
+                this.lCategories.Add(category);
+                item.Selected = true;
+                item.EnsureVisible();
                 this.modified = true;
             }
             frmAddEditCategory.Dispose();
