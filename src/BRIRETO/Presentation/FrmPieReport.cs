@@ -52,7 +52,7 @@ namespace BRIRETO.Presentation
     /// <summary>
     /// Transaction and mainBLL
     /// </summary>
-    private TransactionBLL _transaction;
+    private TransactionBLL _transactionBLL;
     private MainBLL _mainBLL;
 
     /// <summary>
@@ -222,7 +222,7 @@ namespace BRIRETO.Presentation
       _appGlobals = appGlobals;
       _appStartDate = startDate;
       _appEndDate = endDate;
-      _transaction = new TransactionBLL(_appGlobals);
+      _transactionBLL = new TransactionBLL(_appGlobals);
       _mainBLL = new MainBLL(_appGlobals);
     }
     #endregion
@@ -337,7 +337,7 @@ namespace BRIRETO.Presentation
     {
       try
       {
-        _transactionCollection = _transaction.GetTransactions(_queryControl.DateFrom,
+        _transactionCollection = _transactionBLL.GetTransactions(_queryControl.DateFrom,
           _queryControl.DateTo,
           _queryControl.SelectedCategories,
           _queryControl.SelectedAccounts,

@@ -37,7 +37,7 @@ namespace BRIRETO.Presentation
     private DateTime _appStartDate;
     private DateTime _appEndDate;
 
-    private TransactionBLL _transaction;
+    private TransactionBLL _transactionBLL;
     private MainBLL _mainBLL;
 
     private System.Windows.Forms.Panel panelHolder;
@@ -128,7 +128,7 @@ namespace BRIRETO.Presentation
       _appGlobals = appGlobals;
       _appStartDate = startDate;
       _appEndDate = endDate;
-      _transaction = new TransactionBLL(_appGlobals);
+      _transactionBLL = new TransactionBLL(_appGlobals);
       _mainBLL = new MainBLL(_appGlobals);
     }
     #endregion
@@ -230,7 +230,7 @@ namespace BRIRETO.Presentation
       }
       try
       {
-        _transactionCollection = _transaction.GetTransactions(_queryControl.DateFrom,
+        _transactionCollection = _transactionBLL.GetTransactions(_queryControl.DateFrom,
           _queryControl.DateTo,
           _queryControl.SelectedCategories,
           _queryControl.SelectedAccounts,
@@ -280,7 +280,7 @@ namespace BRIRETO.Presentation
       string fileName = saveFileDialog.FileName;
       bool csv = Path.GetExtension(fileName).Equals(".csv", StringComparison.OrdinalIgnoreCase);
       File.WriteAllText(fileName,
-        csv ? _transaction.GetCsvForExport(_transactionCollection) : _transaction.GetXmlForExport(_transactionCollection),
+        csv ? _transactionBLL.GetCsvForExport(_transactionCollection) : _transactionBLL.GetXmlForExport(_transactionCollection),
         Encoding.UTF8);
       MessageBox.Show(this, Res.exportSuccessfulFormat(fileName), Res.appName, MessageBoxButtons.OK, MessageBoxIcon.Information);
     }
