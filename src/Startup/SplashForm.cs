@@ -61,7 +61,7 @@ internal sealed class SplashForm : Form
 		Application.DoEvents();
 		if (durationMs > 0)
 		{
-			int stepMs = (int)Math.Round((double)durationMs / 20.0);
+			int stepMs = (int)Math.Round(durationMs / 20.0);
 			Current.fadeTimer.Interval = stepMs;
 			int elapsed = 0;
 			while (elapsed <= durationMs)
