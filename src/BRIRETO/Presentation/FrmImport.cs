@@ -80,8 +80,7 @@ namespace BRIRETO.Presentation
             }
             else
             {
-                var returnResult = Convert.ToString(e.Result);
-                var results = returnResult.Split('|');
+                var results = Convert.ToString(e.Result).Split('|');
                 if (results[0] == "error")
                 {
                     DisplayError(results[1]);
