@@ -65,7 +65,7 @@ namespace BRIRETO.Tests
 
 			accounts.DeleteAccount(bank);
 
-			Assert.Equal(TransactionType.Withdrawal, transferOut.TransactionType);
+			Assert.Equal(TransactionType.Debit, transferOut.TransactionType);
 			Assert.Null(transferOut.RelatedTransferTransaction);
 			Assert.Equal(Guid.Empty, transferOut.RelatedTransferTransactionId);
 			Assert.Equal(-10m, transactions.GetFinalBalance(Cash));

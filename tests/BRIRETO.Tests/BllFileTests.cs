@@ -19,7 +19,7 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void CategoriesAreSavedAndDeletedOnesLeaveTheirTransactionsNotSpecified()
 		{
-			Transaction fuel = Add(TransactionType.debit, "40", 2, "Fuel");
+			Transaction fuel = Add(TransactionType.Debit, "40", 2, "Fuel");
 			List<Category> existing = categories.GetCategories();
 			Assert.Throws<GFException>(() => categories.CheckCategoryAddEdit(existing, " ", null));
 			GFException twin = Assert.Throws<GFException>(() => categories.CheckCategoryAddEdit(existing, "SALÁRY", null));
@@ -49,9 +49,9 @@ namespace BRIRETO.Tests
 		{
 			Account bank = AddAccount("Bank");
 			accounts.UpdateAccount(bank.Id, "Bank", "EUR");
-			Transaction salary = Add(TransactionType.credit, "1234.56", 5);
-			transactions.UpdateCreditOrDebit(salary, TransactionType.credit, FindCategory("Salary"), "1234.56", "line 1\r\nline <2> & \"3\"", salary.TransactionTimeStamp, "9:00 AM");
-			Transaction fuel = Add(TransactionType.debit, "40", 2, "Fuel");
+			Transaction salary = Add(TransactionType.Credit, "1234.56", 5);
+			transactions.UpdateCreditOrDebit(salary, TransactionType.Credit, FindCategory("Salary"), "1234.56", "line 1\r\nline <2> & \"3\"", salary.TransactionTimeStamp, "9:00 AM");
+			Transaction fuel = Add(TransactionType.Debit, "40", 2, "Fuel");
 			salary.ImportId = "FITID-1";
 			Transaction transferOut = transactions.AddTranfer(Cash, bank, FindCategory("Cash"), new DateTime(2024, 3, 7), "1:00 PM", "100", "90", "");
 			categories.SaveCategories(categories.GetCategories().Where(c => c.Name != "Fuel").ToList());
@@ -86,13 +86,13 @@ namespace BRIRETO.Tests
 			Assert.Equal(90m, in2.Value);
 			Assert.Same(cash.Transactions[2], in2.RelatedTransferTransaction);
 			Assert.Same(in2, cash.Transactions[2].RelatedTransferTransaction);
-			Assert.Equal(TransactionType.transferOut, cash.Transactions[2].TransactionType);
+			Assert.Equal(TransactionType.TransferOut, cash.Transactions[2].TransactionType);
 		}
 
 		[Fact]
 		public void PasswordFileOpensOnlyWithItsPassword()
 		{
-			Add(TransactionType.credit, "5", 1);
+			Add(TransactionType.Credit, "5", 1);
 			main.SetPassword("s3cret");
 			string path = Path.Combine(dir, "secret.gfd");
 			main.SaveAs(path);
@@ -136,8 +136,8 @@ namespace BRIRETO.Tests
 		{
 			int changes = 0;
 			app.History.HistoryChanged += delegate { changes++; };
-			Transaction salary = Add(TransactionType.credit, "100", 5);
-			Add(TransactionType.debit, "30", 6, "Fuel");
+			Transaction salary = Add(TransactionType.Credit, "100", 5);
+			Add(TransactionType.Debit, "30", 6, "Fuel");
 			transactions.DeleteCreditOrDebit(salary);
 			main.SetPassword("pw");
 			Assert.Equal(4, changes);

@@ -20,12 +20,12 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void CreditsAndDebitsKeepTheRunningBalance()
 		{
-			Transaction salary = Add(TransactionType.credit, "100", 5);
-			Transaction rent = Add(TransactionType.debit, "30.5", 3, "Home");
+			Transaction salary = Add(TransactionType.Credit, "100", 5);
+			Transaction rent = Add(TransactionType.Debit, "30.5", 3, "Home");
 			Assert.Equal(new[] { rent, salary }, Cash.Transactions);
 			Assert.Equal(new[] { -30.5m, 69.5m }, Balances(Cash));
 
-			transactions.UpdateCreditOrDebit(rent, TransactionType.credit, FindCategory("Gifts"), "40", "gift", new DateTime(2024, 3, 10), "8:15 PM");
+			transactions.UpdateCreditOrDebit(rent, TransactionType.Credit, FindCategory("Gifts"), "40", "gift", new DateTime(2024, 3, 10), "8:15 PM");
 			Assert.Equal(new[] { salary, rent }, Cash.Transactions);
 			Assert.Equal(new[] { 100m, 140m }, Balances(Cash));
 			Assert.Equal(new DateTime(2024, 3, 10, 20, 15, 0), rent.TransactionTimeStamp);
@@ -41,9 +41,9 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void TimeMustBeHoursMinutesAndAmPm()
 		{
-			Assert.Throws<GFException>(() => Add(TransactionType.credit, "1", 1, time: "14:30"));
+			Assert.Throws<GFException>(() => Add(TransactionType.Credit, "1", 1, time: "14:30"));
 			Assert.Empty(Cash.Transactions);
-			Assert.Throws<ArgumentException>(() => Add(TransactionType.transferIn, "1", 1));
+			Assert.Throws<ArgumentException>(() => Add(TransactionType.TransferIn, "1", 1));
 		}
 
 		[Fact]
@@ -75,10 +75,10 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void PeriodGivesTheTransactionsOfItsDays()
 		{
-			Add(TransactionType.credit, "1", 1, time: "12:00 AM");
-			Add(TransactionType.credit, "2", 15);
-			Add(TransactionType.debit, "3", 31, time: "11:59 PM");
-			Transaction april = transactions.AddCreditOrDebit(TransactionType.credit, Cash, FindCategory("Salary"), "4", "", new DateTime(2024, 4, 1), "12:00 AM");
+			Add(TransactionType.Credit, "1", 1, time: "12:00 AM");
+			Add(TransactionType.Credit, "2", 15);
+			Add(TransactionType.Debit, "3", 31, time: "11:59 PM");
+			Transaction april = transactions.AddCreditOrDebit(TransactionType.Credit, Cash, FindCategory("Salary"), "4", "", new DateTime(2024, 4, 1), "12:00 AM");
 
 			List<Transaction> march = transactions.GetTransactionsByAccountIdAndDates(Cash.Id, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
 			Assert.Equal(new[] { 1m, 2m, 3m }, march.Select(t => t.Value));
@@ -89,12 +89,12 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void ReportNeedsAnAccountAndACategoryAndFiltersByType()
 		{
-			Transaction salary = Add(TransactionType.credit, "100", 5);
-			Add(TransactionType.debit, "30", 6);
-			Add(TransactionType.debit, "20", 7, "Home");
+			Transaction salary = Add(TransactionType.Credit, "100", 5);
+			Add(TransactionType.Debit, "30", 6);
+			Add(TransactionType.Debit, "20", 7, "Home");
 			List<Category> salaryOnly = new List<Category> { FindCategory("Salary") };
 			List<Account> cashOnly = new List<Account> { Cash };
-			List<TransactionType> all = new List<TransactionType> { TransactionType.Income, TransactionType.Expense };
+			List<TransactionType> all = new List<TransactionType> { TransactionType.Credit, TransactionType.Debit };
 			DateTime from = new DateTime(2024, 3, 1), to = new DateTime(2024, 3, 31);
 
 			GFException noCategory = Assert.Throws<GFException>(() => transactions.GetTransactions(from, to, new List<Category>(), cashOnly, all));
@@ -103,15 +103,15 @@ namespace BRIRETO.Tests
 			Assert.Equal(Res.exception_at_least_one_account, noAccount.Message);
 
 			Assert.Equal(2, transactions.GetTransactions(from, to, salaryOnly, cashOnly, all).Count);
-			Assert.Equal(new[] { salary }, transactions.GetTransactions(from, to, salaryOnly, cashOnly, new List<TransactionType> { TransactionType.Receipt }));
+			Assert.Equal(new[] { salary }, transactions.GetTransactions(from, to, salaryOnly, cashOnly, new List<TransactionType> { TransactionType.Credit }));
 			Assert.Empty(transactions.GetTransactions(from, new DateTime(2024, 3, 4), salaryOnly, cashOnly, all));
 		}
 
 		[Fact]
 		public void ExportWritesXmlAndCsv()
 		{
-			Add(TransactionType.credit, "100", 5);
-			Transaction rent = transactions.AddCreditOrDebit(TransactionType.debit, Cash, FindCategory("Home"), "30.5", "rent, March", new DateTime(2024, 3, 6), "9:00 AM");
+			Add(TransactionType.Credit, "100", 5);
+			Transaction rent = transactions.AddCreditOrDebit(TransactionType.Debit, Cash, FindCategory("Home"), "30.5", "rent, March", new DateTime(2024, 3, 6), "9:00 AM");
 			List<Transaction> list = new List<Transaction>(Cash.Transactions);
 
 			XmlDocument xml = new XmlDocument();

@@ -57,7 +57,7 @@ namespace BRIRETO.Tests
 		[Fact]
 		public void ManageCategoriesAddsRenamesAndDeletes()
 		{
-			Transaction carBill = new TransactionBLL(app).AddCreditOrDebit(TransactionType.debit, app.DataFile.Accounts[0],
+			Transaction carBill = new TransactionBLL(app).AddCreditOrDebit(TransactionType.Debit, app.DataFile.Accounts[0],
 				FindCategory("Car"), "20", "", DateTime.Now, "9:00 AM");
 			Action<Form> edit = f =>
 			{

@@ -111,13 +111,13 @@ namespace BRIRETO.BLL {
       int index = this.GetAccountIndexByAccountId(account.Id);
 
       foreach (var transaction in account.Transactions) {
-        if (transaction.TransactionType == TransactionType.TransferToAccount) {
-          transaction.RelatedTransferTransaction.TransactionType = TransactionType.Deposit;
+        if (transaction.TransactionType == TransactionType.TransferOut) {
+          transaction.RelatedTransferTransaction.TransactionType = TransactionType.Credit;
           transaction.RelatedTransferTransaction.RelatedTransferTransaction = null;
           transaction.RelatedTransferTransaction.RelatedTransferTransactionId = Guid.Empty;
         }
-        else if (transaction.TransactionType == TransactionType.TransferFromAccount) {
-          transaction.RelatedTransferTransaction.TransactionType = TransactionType.Withdrawal;
+        else if (transaction.TransactionType == TransactionType.TransferIn) {
+          transaction.RelatedTransferTransaction.TransactionType = TransactionType.Debit;
           transaction.RelatedTransferTransaction.RelatedTransferTransaction = null;
           transaction.RelatedTransferTransaction.RelatedTransferTransactionId = Guid.Empty;
         }

@@ -91,7 +91,7 @@ namespace BRIRETO.BLL
             Transaction transaction = null;
             decimal value = 0;
 
-            if (transactionType != TransactionType.credit && transactionType != TransactionType.debit)
+            if (transactionType != TransactionType.Credit && transactionType != TransactionType.Debit)
             {
                 throw new ArgumentException();
             }
@@ -137,7 +137,7 @@ namespace BRIRETO.BLL
         {
             DateTime timeVal = DateTime.Now;
 
-            if (transactionType != TransactionType.credit && transactionType != TransactionType.debit)
+            if (transactionType != TransactionType.Credit && transactionType != TransactionType.Debit)
             {
                 throw new ArgumentException();
             }
@@ -187,7 +187,7 @@ namespace BRIRETO.BLL
         public void DeleteCreditOrDebit(Transaction transaction)
         {
             GFAssert.NotNull(transaction);
-            if (transaction.TransactionType != TransactionType.credit && transaction.TransactionType != TransactionType.debit)
+            if (transaction.TransactionType != TransactionType.Credit && transaction.TransactionType != TransactionType.Debit)
             {
                 throw new ArgumentException();
             }
@@ -235,8 +235,8 @@ namespace BRIRETO.BLL
             transferIn.RelatedTransferTransaction = transferOut;
             transferIn.RelatedTransferTransactionId = transferOut.Id;
 
-            transferOut.TransactionType = TransactionType.transferOut;
-            transferIn.TransactionType = TransactionType.transferIn;
+            transferOut.TransactionType = TransactionType.TransferOut;
+            transferIn.TransactionType = TransactionType.TransferIn;
 
             transferOut.Account = sourceAccount;
             transferOut.AccountId = sourceAccount.Id;
@@ -500,11 +500,11 @@ namespace BRIRETO.BLL
             {
                 transaction = sortedTransactions[i];
 
-                if (transaction.TransactionType == TransactionType.credit || transaction.TransactionType == TransactionType.transferIn)
+                if (transaction.TransactionType == TransactionType.Credit || transaction.TransactionType == TransactionType.TransferIn)
                 {
                     balance += transaction.Value;
                 }
-                else if (transaction.TransactionType == TransactionType.debit || transaction.TransactionType == TransactionType.transferOut)
+                else if (transaction.TransactionType == TransactionType.Debit || transaction.TransactionType == TransactionType.TransferOut)
                 {
                     balance -= transaction.Value;
                 }
@@ -578,13 +578,13 @@ namespace BRIRETO.BLL
         {
             switch (transaction.TransactionType)
             {
-                case TransactionType.credit:
+                case TransactionType.Credit:
                     return Res.credit;
-                case TransactionType.debit:
+                case TransactionType.Debit:
                     return Res.debit;
-                case TransactionType.transferIn:
+                case TransactionType.TransferIn:
                     return Res.transferInFormat(transaction.RelatedTransferTransaction.Account.Name);
-                case TransactionType.transferOut:
+                case TransactionType.TransferOut:
                     return Res.transferOutFormat(transaction.RelatedTransferTransaction.Account.Name);
                 default:
                     return String.Empty;

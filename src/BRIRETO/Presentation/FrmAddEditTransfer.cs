@@ -48,7 +48,7 @@ namespace BRIRETO.Presentation
             _transactionBLL = new TransactionBLL(appGlobals);
             if (transfer != null)
             {
-                _transferOutTran = transfer.TransactionType == TransactionType.transferOut ? transfer : transfer.RelatedTransferTransaction;
+                _transferOutTran = transfer.TransactionType == TransactionType.TransferOut ? transfer : transfer.RelatedTransferTransaction;
                 _transferInTran = _transferOutTran.RelatedTransferTransaction;
             }
 

@@ -129,31 +129,31 @@ namespace BRIRETO.Presentation.Controls
                 List<TransactionType> TransTypes = new List<TransactionType>();
                 if (rbIncomeOnly.Checked)
                 {
-                    TransTypes.Add(TransactionType.Income);
+                    TransTypes.Add(TransactionType.Credit);
                 }
                 else if (rbIncomeExpenses.Checked)
                 {
-                    TransTypes.Add(TransactionType.Expense);
+                    TransTypes.Add(TransactionType.Debit);
                 }
                 else if (rbIncomeExpenses1.Checked)
                 {
-                    TransTypes.Add(TransactionType.Income);
-                    TransTypes.Add(TransactionType.Expense);
+                    TransTypes.Add(TransactionType.Credit);
+                    TransTypes.Add(TransactionType.Debit);
                 }
                 else
                 {
                     if (rbExpensesOnly.Checked)
                     {
-                        TransTypes.Add(TransactionType.Refund);
+                        TransTypes.Add(TransactionType.TransferIn);
                     }
                     else if (radioButton3.Checked)
                     {
-                        TransTypes.Add(TransactionType.Transfer);
+                        TransTypes.Add(TransactionType.TransferOut);
                     }
                     else if (radioButton4.Checked)
                     {
-                        TransTypes.Add(TransactionType.Refund);
-                        TransTypes.Add(TransactionType.Transfer);
+                        TransTypes.Add(TransactionType.TransferIn);
+                        TransTypes.Add(TransactionType.TransferOut);
                     }
                 }
 

@@ -62,10 +62,10 @@ namespace BRIRETO.Presentation.Controls
             {
                 List<TransactionType> transactionTypes = new List<TransactionType>();
 
-                if (chkCredit.Checked) transactionTypes.Add(TransactionType.Receipt);
-                if (chkDebit.Checked) transactionTypes.Add(TransactionType.Expense);
-                if (chkReceivable.Checked) transactionTypes.Add(TransactionType.ReceivableDebt);
-                if (chkPayable.Checked) transactionTypes.Add(TransactionType.PayableDebt);
+                if (chkCredit.Checked) transactionTypes.Add(TransactionType.Credit);
+                if (chkDebit.Checked) transactionTypes.Add(TransactionType.Debit);
+                if (chkReceivable.Checked) transactionTypes.Add(TransactionType.TransferIn);
+                if (chkPayable.Checked) transactionTypes.Add(TransactionType.TransferOut);
 
                 return transactionTypes;
             }

@@ -30,12 +30,12 @@ namespace GF.Common.Objects
 
 		public bool IsTransfer()
 		{
-			return TransactionType == TransactionType.transferIn || TransactionType == TransactionType.transferOut;
+			return TransactionType == TransactionType.TransferIn || TransactionType == TransactionType.TransferOut;
 		}
 
 		public bool IsDebitOrTransferOut()
 		{
-			return TransactionType == TransactionType.debit || TransactionType == TransactionType.transferOut;
+			return TransactionType == TransactionType.Debit || TransactionType == TransactionType.TransferOut;
 		}
 	}
 }
