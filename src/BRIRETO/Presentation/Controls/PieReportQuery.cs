@@ -207,7 +207,7 @@ namespace BRIRETO.Presentation.Controls
             if (!lbCategoriesIncluded.Items.Contains(spCategory))
                 listBoxCategories.Items.Add(spCategory);
         }
-        private void BoxCategories_DoubleClick(object sender, EventArgs e)
+        private void btnAddCategory_Click(object sender, EventArgs e)
         {
             foreach (GF.Common.Objects.Category category in listBoxCategories.SelectedItems)
                 if (!lbCategoriesIncluded.Items.Contains(category))
@@ -271,14 +271,14 @@ namespace BRIRETO.Presentation.Controls
             lboxAccountsIncluded.Items.Clear();
             InitializeAccounts(false);
         }
-        private void listAccountsExcluded_DoubleClick(object sender, EventArgs e)
+        private void btnAddAccount_Click(object sender, EventArgs e)
         {
             foreach (GF.Common.Objects.Account account in lbAccountsIncluded.SelectedItems)
                 if (!lboxAccountsIncluded.Items.Contains(account))
                     lboxAccountsIncluded.Items.Add(account);
             InitializeAccounts(false);
         }
-        private void btnRemoveCategory2_Click(object sender, EventArgs e)
+        private void btnRemoveAccount_Click(object sender, EventArgs e)
         {
             List<GF.Common.Objects.Account> AccsToBeRemoved = new List<GF.Common.Objects.Account>();
             foreach (GF.Common.Objects.Account account in lboxAccountsIncluded.SelectedItems)
@@ -289,21 +289,21 @@ namespace BRIRETO.Presentation.Controls
 
             InitializeAccounts(false);
         }
-        private void btnAddAllCategory2_Click(object sender, EventArgs e)
+        private void btnAddAllAccount_Click(object sender, EventArgs e)
         {
             foreach (GF.Common.Objects.Account account in lbAccountsIncluded.Items)
                 if (!lboxAccountsIncluded.Items.Contains(account))
                     lboxAccountsIncluded.Items.Add(account);
             InitializeAccounts(false);
         }
-        private void btnRemoveAllCategory2_Click(object sender, EventArgs e)
+        private void btnRemoveAllAccount_Click(object sender, EventArgs e)
         {
             lboxAccountsIncluded.Items.Clear();
             InitializeAccounts(false);
         }
         private void listBoxCategories_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            BoxCategories_DoubleClick(sender, new EventArgs());
+            btnAddCategory_Click(sender, new EventArgs());
         }
         private void lbCategoriesIncluded_MouseDoubleClick(object sender, MouseEventArgs e)
         {
@@ -311,11 +311,11 @@ namespace BRIRETO.Presentation.Controls
         }
         private void lbAccountsIncluded_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            listAccountsExcluded_DoubleClick(sender, new EventArgs());
+            btnAddAccount_Click(sender, new EventArgs());
         }
         private void listBoxAccounts_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            btnRemoveCategory2_Click(sender, new EventArgs());
+            btnRemoveAccount_Click(sender, new EventArgs());
         }
         public void RefreshImages()
         {
@@ -481,7 +481,7 @@ namespace BRIRETO.Presentation.Controls
             this.pictureBox8.TabIndex = 11;
             this.pictureBox8.TabStop = false;
             this.pictureBox8.TooltipText = ProcessMemoryAccessor.ReadEmbeddedString(10592);
-            this.pictureBox8.Click += new EventHandler(this.BoxCategories_DoubleClick);
+            this.pictureBox8.Click += new EventHandler(this.btnAddCategory_Click);
             // 
             // label2
             // 
@@ -630,7 +630,7 @@ namespace BRIRETO.Presentation.Controls
             this.pictureBox2.TabIndex = 10;
             this.pictureBox2.TabStop = false;
             this.pictureBox2.TooltipText = ProcessMemoryAccessor.ReadEmbeddedString(11232);
-            this.pictureBox2.Click += new EventHandler(this.btnRemoveAllCategory2_Click);
+            this.pictureBox2.Click += new EventHandler(this.btnRemoveAllAccount_Click);
             // 
             // pictureBox3
             // 
@@ -642,7 +642,7 @@ namespace BRIRETO.Presentation.Controls
             this.pictureBox3.TabIndex = 9;
             this.pictureBox3.TabStop = false;
             this.pictureBox3.TooltipText = ProcessMemoryAccessor.ReadEmbeddedString(11320);
-            this.pictureBox3.Click += new EventHandler(this.btnAddAllCategory2_Click);
+            this.pictureBox3.Click += new EventHandler(this.btnAddAllAccount_Click);
             // 
             // pictureBox4
             // 
@@ -654,7 +654,7 @@ namespace BRIRETO.Presentation.Controls
             this.pictureBox4.TabIndex = 8;
             this.pictureBox4.TabStop = false;
             this.pictureBox4.TooltipText = ProcessMemoryAccessor.ReadEmbeddedString(11412);
-            this.pictureBox4.Click += new EventHandler(this.btnRemoveCategory2_Click);
+            this.pictureBox4.Click += new EventHandler(this.btnRemoveAccount_Click);
             // 
             // pictureBox6
             // 
@@ -666,7 +666,7 @@ namespace BRIRETO.Presentation.Controls
             this.pictureBox6.TabIndex = 7;
             this.pictureBox6.TabStop = false;
             this.pictureBox6.TooltipText = ProcessMemoryAccessor.ReadEmbeddedString(11478);
-            this.pictureBox6.Click += new EventHandler(this.listAccountsExcluded_DoubleClick);
+            this.pictureBox6.Click += new EventHandler(this.btnAddAccount_Click);
             // 
             // cbCurrency
             // 
